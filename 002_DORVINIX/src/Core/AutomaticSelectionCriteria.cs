@@ -1,0 +1,12 @@
+namespace DORVINIX.Core
+{
+	public class AutomaticSelectionCriteria<T> : IObjectSelectionCriteria<T>
+	{
+
+		public bool SatisfiedBy(T item)
+		{
+			return true;
+		}
+
+	}
+}

@@ -1,0 +1,10 @@
+namespace DORVINIX.Core
+{
+    public interface IPrintableItem
+    {
+        /// <summary>
+        /// Returns the strings used when the item is printed.
+        /// </summary>
+        string[] GetPrintData();
+    }
+}

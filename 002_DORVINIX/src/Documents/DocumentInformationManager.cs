@@ -1,0 +1,46 @@
+using System;
+
+using Galvevex;
+
+using DORVINIX.Core;
+
+namespace DORVINIX.Documents
+{
+	public class DocumentInformationManager : InformationManager
+	{
+
+		public DocumentInformationManager(Document doc)
+		{
+
+			Add(new InformationGroup("Basic"));
+
+
+			Groups["Basic"].Add("Name", doc.Name);
+			Groups["Basic"]["Name"].ValueChanging += delegate(object newValue, EventArgs e)
+			{
+				doc.Name = (string)newValue;
+			};
+
+			Groups["Basic"].Add("File", doc.File);
+			Groups["Basic"]["File"].ValueChanging += delegate(object newValue, EventArgs e)
+			{
+				doc.File = (string)newValue;
+			};
+
+			Groups["Basic"].Add(new DateTimeInformationField("Basic", "Date Created", doc.DateCreated));
+			Groups["Basic"]["Date Created"].ValueChanging += delegate(object newValue, EventArgs e)
+			{
+				doc.DateCreated = (DateTime)newValue;
+			};
+
+			Groups["Basic"].Add(new StringListInformationField("Basic", "Groups", StringList.Parse(doc.GroupManager.ToString())));
+			Groups["Basic"]["Groups"].ValueChanging += delegate(object newValue, EventArgs e)
+			{
+				doc.GroupManager.Clear();
+				doc.GroupManager.JoinAll((StringList)newValue);
+			};
+		}
+
+	}
+
+}

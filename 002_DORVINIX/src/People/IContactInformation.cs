@@ -1,0 +1,11 @@
+using System;
+
+namespace DORVINIX.People
+{
+    public interface IContactInformation
+    {
+        ContactInformationType Type { get; }
+
+        string[] Text { get; }
+    }
+}

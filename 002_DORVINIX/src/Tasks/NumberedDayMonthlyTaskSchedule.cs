@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+
+using DORVINIX.Core;
+
+namespace DORVINIX.Tasks
+{
+    /// <summary>
+    /// A NumberedDayMonthlyTaskSchedule schedules a task on a specific day of the month.
+    /// </summary>
+    public class NumberedDayMonthlyTaskSchedule : MonthlyTaskSchedule
+    {
+        private int fDayOfMonth;
+        /// <summary>
+        /// Initializes a new instance of the NumberedDayMonthlyTaskSchedule class.
+        /// </summary>
+        /// <param name="t">The task being scheduled.</param>
+        /// <param name="monthsBetween">The number of months between occurrences.</param>
+        /// <param name="dayOfMonth">The numerical day of the month the task will be 
+        /// scheduled on.</param>
+        public NumberedDayMonthlyTaskSchedule(Task t, Int32 monthsBetween, Int32 dayOfMonth)
+            :base(t, monthsBetween)
+        {
+            fDayOfMonth = dayOfMonth;
+        }
+        /// <summary>
+        /// Gets an IList of DateTimes containing the days an occurrance of the task in the given
+        /// month and year.
+        /// </summary>
+        /// <param name="month">The month of the scheduled occurrance.</param>
+        /// <param name="year">The year of the scheduled occurrance.</param>
+        /// <returns>An IList of DateTimes containing an occurrances of the task in the given
+        /// month and year.</returns>
+        public override IList<DateTime> GetScheduledDaysForMonth(int month, int year)
+        {
+            // DateTime throws if the day does not exist in that month, e.g. day 31 in April or 30
+            // in February.
+            return new List<DateTime>(new DateTime[]{new DateTime(year, month, fDayOfMonth)});
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace DORVINIX.Tasks
+{
+    public enum Priority
+    {
+        /// <summary>
+        /// Lower values mean higher priority.
+        /// </summary>
+        High = 0,
+        Normal = 1,
+        Low = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace DORVINIX.Tasks
+{
+    /// <summary>
+    /// Has no state or behaviour yet.
+    /// </summary>
+    public class TaskSequence
+    {
+        public TaskSequence ()
+        {
+        }
+    }
+}

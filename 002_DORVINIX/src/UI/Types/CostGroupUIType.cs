@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DORVINIX.Core;
+using DORVINIX.Finance;
+
+namespace DORVINIX.UI.Types
+{
+    public class CostGroupUIType : UIType<CostGroup>
+    {
+        public CostGroupUIType(Clipboard storage)
+            : base(storage)
+        {
+            fFileMenuOptions.PrintEnabled = true;
+
+            fEditMenuOptions.UndoEnabled = false;
+            fEditMenuOptions.RedoEnabled = false;
+            fEditMenuOptions.CutEnabled = true;
+            fEditMenuOptions.CopyEnabled = true;
+            fEditMenuOptions.PasteEnabled = false;
+            fEditMenuOptions.DeleteEnabled = true;
+            fEditMenuOptions.SelectAllEnabled = false;
+            fEditMenuOptions.FindEnabled = true;
+        }
+
+        protected override void AfterObjectSet()
+        {
+            if (fClipboard.GetDataType() == typeof(Cost) || fClipboard.GetDataType() == typeof(CostGroup))
+                fEditMenuOptions.PasteEnabled = true;
+            else
+                fEditMenuOptions.PasteEnabled = false;
+        }
+
+        public override void Undo()
+        {
+            throw new InvalidOperationException("CostGroup 'Undo' functionality is undefined.  This operation should not have been possible");
+        }
+
+        public override void Redo()
+        {
+            throw new InvalidOperationException("CostGroup 'Redo' functionality is undefined.  This operation should not have been possible");
+        }
+
+        public override void Cut()
+        {
+            fActiveObject.Parent.Remove(fActiveObject);
+            fClipboard.Cut(fActiveObject);
+            Program.UIManager.EditMenuOptions.PasteEnabled = true;
+        }
+
+        public override void Copy()
+        {
+            fClipboard.Copy(fActiveObject.Copy());
+            Program.UIManager.EditMenuOptions.PasteEnabled = true;
+        }
+
+        public override void Paste()
+        {
+            if (fClipboard.GetDataType() == typeof(Cost))
+                fActiveObject.Add(((Cost)fClipboard.GetData()).Copy());
+            else if (fClipboard.GetDataType() == typeof(CostGroup))
+                fActiveObject.Add(((CostGroup)fClipboard.GetData()).Copy());
+        }
+
+        public override void Delete()
+        {
+            DialogResult result = MessageBox.Show("Are you sure you want to delete the Cost Group '" + fActiveObject.Name + "' ?\n" +
+                "All children Groups and Costs will also be deleted.",
+                "Confirm Cost Group Removal", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            if (result == DialogResult.Yes)
+                fActiveObject.Parent.Remove(fActiveObject);
+        }
+
+        public override void SelectAll()
+        {
+            throw new InvalidOperationException("CostGroup 'SelectAll' functionality is undefined.  This operation should not have been possible");
+        }
+
+        public override void Find()
+        {
+            MessageBox.Show("Find");
+        }
+
+        public override void Print()
+        {
+
+        }
+    }
+}
