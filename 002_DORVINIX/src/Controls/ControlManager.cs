@@ -9,7 +9,6 @@ using DORVINIX.Controls.Navigation;
 using DORVINIX.RealEstate;
 using System.Drawing;
 using System.Drawing.Printing;
-using DORVINIX.Communication;
 using DORVINIX.Properties;
 
 namespace DORVINIX.Controls

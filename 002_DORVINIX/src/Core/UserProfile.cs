@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 
 using Galvevex;
-using Galvevex.Xml;
 using Galvevex.Scripting;
 
 using DORVINIX.Core;
@@ -13,9 +12,7 @@ using DORVINIX.Tasks;
 using DORVINIX.People;
 using DORVINIX.Finance;
 using DORVINIX.Notes;
-using DORVINIX.Finance.FormDataItems;
 using DORVINIX.Xml;
-using DORVINIX.FormDataItems;
 using DORVINIX.Controls;
 
 namespace DORVINIX.Core

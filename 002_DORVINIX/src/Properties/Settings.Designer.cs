@@ -2,7 +2,6 @@ using System.Configuration;
 using System.Windows.Forms;
 
 using Galvevex;
-using Galvevex.Serialization;
 
 namespace DORVINIX.Properties
 {

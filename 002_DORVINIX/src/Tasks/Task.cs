@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
-using DORVINIX.Data;
 using DORVINIX.Xml;
 using DORVINIX.Core;
 using DORVINIX.People;

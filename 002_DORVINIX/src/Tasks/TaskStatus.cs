@@ -1,7 +1,5 @@
-using DORVINIX.Data;
 using DORVINIX.Xml;
 using DORVINIX.UI;
-using MathWorks.MATLAB.NET.Arrays;
 
 namespace DORVINIX.Tasks
 {

@@ -13,7 +13,7 @@ namespace DORVINIX.UI
 
         public Clipboard()
         {
-            fIsEmpty = System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(object));
+            fIsEmpty = System.Windows.Forms.Clipboard.GetDataObject() == null || System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(typeof(object));
             fIsCut = false;
         }
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml.Serialization;
 using Galvevex;
 using DORVINIX.Core;
-using DORVINIX.Controls.Dialogs;
 using DORVINIX.RealEstate;
 using DORVINIX.UI.Types;
 

@@ -64,7 +64,7 @@ namespace DORVINIX.Xml
             XmlAttribute imageAttribute;
             XmlText imageValue;
             // Each image is written as an empty Image element whose File attribute holds the path.
-            foreach (String imageFile in property.ImageList)
+            foreach (string imageFile in property.ImageList)
 			{
 				imageNode = fXmlDocument.CreateElement("Image");
 

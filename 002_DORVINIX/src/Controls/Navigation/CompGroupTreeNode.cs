@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DORVINIX.JHI;
 using DORVINIX.People;
 using DORVINIX.RealEstate;
 using DORVINIX.Notes;
-using DORVINIX.Symbols;
 using DORVINIX.Core;
 
 namespace DORVINIX.Controls.Navigation

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using DORVINIX.People;
 using DORVINIX.UI;
-using DORVINIX.Controls.Sorters;
 
 namespace DORVINIX.Controls.Navigation
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using DORVINIX.Core;
 using DORVINIX.Controls.Data;
 using DORVINIX.Controls;
-using DORVINIX.Controls.UI;
 using DORVINIX;
 
 namespace DORVINIX.Controls.Navigation

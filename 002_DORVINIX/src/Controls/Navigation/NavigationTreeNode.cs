@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DORVINIX.UI;
-using DORVINIX.Controls.Dialogs;
 
 namespace DORVINIX.Controls.Navigation
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using DORVINIX.Forms;
 using DORVINIX.Tasks;
 
 namespace DORVINIX.Controls.Navigation

@@ -5,10 +5,8 @@ using System.Drawing;
 
 using DORVINIX.Controls;
 using DORVINIX.Tasks;
-using DORVINIX.Controls.UI;
 using DORVINIX.Core;
 using DORVINIX.Controls.Data;
-using DORVINIX.OutlookIntegration;
 using Galvevex;
 
 using DORVINIX;

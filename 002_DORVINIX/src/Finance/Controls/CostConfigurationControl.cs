@@ -166,7 +166,7 @@ namespace DORVINIX.Finance.Controls
 			}
 		}
 
-		public ToolStripManager ToolStripManager
+		public DORVINIX.Controls.ToolStripManager ToolStripManager
 		{
 			get
 			{

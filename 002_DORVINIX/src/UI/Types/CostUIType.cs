@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DORVINIX.Finance;
-using DORVINIX.Equations;
 using DORVINIX.Core;
-using DORVINIX.Sensitivity;
 
 
 namespace DORVINIX.UI.Types

@@ -1,17 +1,10 @@
 using System;
 using System.Windows.Forms;
-using DORVINIX.Equations;
 using DORVINIX.Core;
 using DORVINIX.Controls;
 using DORVINIX.Finance;
-using DORVINIX.Loans;
 using DORVINIX.Properties;
 using DORVINIX.RealEstate;
-using DORVINIX.Sensitivity;
-using Janus.Windows.TreeDataList;
-using DORVINIX.MathWorks;
-using Janus.Windows.UI.Dock;
-using Janus.Windows.GridEX;
 
 namespace DORVINIX.UI.Types
 {

@@ -5,9 +5,7 @@ using DORVINIX.Core;
 using DORVINIX.Controls;
 using DORVINIX.Finance;
 using DORVINIX.Properties;
-using DORVINIX.Document;
 using DORVINIX.RealEstate;
-using Janus.Windows.GridEX;
 
 namespace DORVINIX.UI.Types
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DORVINIX.Data;
 using System.Windows.Forms;
 using DORVINIX.Core;
 

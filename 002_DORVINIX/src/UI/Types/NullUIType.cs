@@ -1,6 +1,5 @@
 using System;
 
-using DORVINIX.UI.Tools;
 
 namespace DORVINIX.UI.Types
 {
