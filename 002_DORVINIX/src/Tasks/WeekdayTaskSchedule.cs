@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace DORVINIX.Tasks
 {
@@ -7,6 +8,30 @@ namespace DORVINIX.Tasks
         public WeekdayTaskSchedule(Task t)
             : base(t)
         {
+        }
+
+        /// <summary>
+        /// Every Monday to Friday of the month, from the day the task was created on, as
+        /// DailyTaskSchedule counts its days. Months before the creation date give an empty list.
+        /// </summary>
+        public override IList<DateTime> GetScheduledDaysForMonth(int month, int year)
+        {
+            List<DateTime> dates = new List<DateTime>();
+
+            DateTime d = new DateTime(year, month, 1);
+            DateTime nextMonth = d.AddMonths(1);
+
+            if (d < fTask.DateCreated.Date)
+                d = fTask.DateCreated.Date;
+
+            while (d < nextMonth)
+            {
+                if (IsWeekday(d.DayOfWeek))
+                    dates.Add(d);
+                d = d.AddDays(1);
+            }
+
+            return dates;
         }
 
         /// <summary>
