@@ -1,23 +1,13 @@
-using System.Windows.Forms;
-
 namespace DORVINIX.Core
 {
     /// <summary>
-    /// A field whose value is a bool. Its text form is "True" or "False", and the value cell is a
-    /// check box.
+    /// A field whose value is a bool. Its text form is "True" or "False".
     /// </summary>
     public class BoolInformationField : InformationField
     {
         public BoolInformationField(string group, string name, bool value)
             : base(group, name, value)
         {
-        }
-
-        public override DataGridViewCell GetValueCell()
-        {
-            DataGridViewCheckBoxCell cell = new DataGridViewCheckBoxCell();
-            cell.Value = fValue;
-            return cell;
         }
 
         protected override string GetStringValue()

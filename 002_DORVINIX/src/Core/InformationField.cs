@@ -129,11 +129,11 @@ namespace DORVINIX.Core
         }
 
         /// <summary>
-        /// The cell of the "Value" column. Text fields give a text cell holding StringValue, which
-        /// the panel's text-cell edit commands work on; a field with a fixed set of values may give
-        /// another kind of cell.
+        /// The cell of the "Value" column: the value as text, for every kind of field, so that the
+        /// panel's text-cell edit commands work on it and typed text goes through
+        /// AcceptsStringValue. (Mono's grid does not open an editor on a combo-box cell.)
         /// </summary>
-        public virtual DataGridViewCell GetValueCell()
+        public DataGridViewCell GetValueCell()
         {
             DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
             cell.Value = StringValue;
