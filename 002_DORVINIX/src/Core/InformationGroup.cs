@@ -38,7 +38,8 @@ namespace DORVINIX.Core
         }
 
         /// <summary>
-        /// The manager this group was added to, or null for a group that belongs to none.
+        /// The manager this group was added to, or null for a group never added to one. A group
+        /// that has been removed still names its manager, whose Remove then ignores it.
         /// </summary>
         public InformationManager InformationManager
         {
@@ -91,10 +92,7 @@ namespace DORVINIX.Core
         /// </summary>
         internal bool Remove(InformationField field)
         {
-            if (!fInformationFields.Remove(field))
-                return false;
-            field.InformationManager = null;
-            return true;
+            return fInformationFields.Remove(field);
         }
 
         #region IUIObject Members

@@ -61,10 +61,15 @@ namespace DORVINIX.Core
         }
 
         /// <summary>
-        /// Removes the group together with its fields and tells the group listeners.
+        /// Removes the group together with its fields and tells the group listeners. A group this
+        /// manager does not hold, such as one removed before, is ignored.
         /// </summary>
         public void Remove(InformationGroup group)
         {
+            InformationGroup held;
+            if (!fGroups.TryGetValue(group.Name, out held) || held != group)
+                return;
+
             // A dictionary that has only been added to enumerates in insertion order, but the
             // next Add would fill the hole a removal leaves. The groups that stay are therefore
             // copied, in order, into a new dictionary.
@@ -75,7 +80,6 @@ namespace DORVINIX.Core
                     remaining.Add(pair.Key, pair.Value);
             }
             fGroups = remaining;
-            group.InformationManager = null;
             foreach (IGroupListener listener in fGroupListeners)
                 listener.Remove(group);
         }
