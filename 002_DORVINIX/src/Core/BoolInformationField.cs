@@ -10,11 +10,6 @@ namespace DORVINIX.Core
         {
         }
 
-        protected override string GetStringValue()
-        {
-            return ((bool)fValue).ToString();
-        }
-
         /// <summary>
         /// bool.Parse takes "true" or "false" in any case, with surrounding white space.
         /// </summary>

@@ -15,11 +15,6 @@ namespace DORVINIX.Core
             fEnumType = enumType;
         }
 
-        protected override string GetStringValue()
-        {
-            return fValue.ToString();
-        }
-
         /// <summary>
         /// Takes a member name (case-sensitive). Enum.Parse also reads numbers and comma-joined
         /// names; a result that is no member of the enum is refused.
