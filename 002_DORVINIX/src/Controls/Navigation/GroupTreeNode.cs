@@ -39,9 +39,14 @@ namespace DORVINIX.Controls.Navigation
                 fSortButton.ImageTransparentColor = Color.Lime;
                 fSortButton.ToolTipText = "Sort By";
 
-                // remove the items from the sortItem menu and add them to our sort button
+                // remove the items from the sortItem menu and add them to our sort button; Mono
+                // leaves an item in its old menu when another adds it, so it is removed first
                 while (sortItem.DropDownItems.Count > 0)
-                    fSortButton.DropDownItems.Add(sortItem.DropDownItems[0]);
+                {
+                    ToolStripItem item = sortItem.DropDownItems[0];
+                    sortItem.DropDownItems.RemoveAt(0);
+                    fSortButton.DropDownItems.Add(item);
+                }
             }
 
             /// <summary>
