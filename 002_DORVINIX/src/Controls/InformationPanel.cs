@@ -197,7 +197,7 @@ namespace DORVINIX.Controls
 			{
 				// Draws the 1-based row number in the row header, 20 pixels right and 4 down from
 				// the row's corner.
-				e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+				e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? ((DataGridView)sender).Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
 			}
 		}
 		#endregion

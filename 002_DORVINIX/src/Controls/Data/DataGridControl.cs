@@ -82,7 +82,7 @@ namespace DORVINIX.Controls.Data
             using (SolidBrush b = new SolidBrush(fDataGridView.RowHeadersDefaultCellStyle.ForeColor))
             {
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                    e.InheritedRowStyle.Font ?? fDataGridView.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
         #endregion
