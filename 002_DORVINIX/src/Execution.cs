@@ -96,9 +96,8 @@ namespace DORVINIX
             {
                 try
                 {
-                    // This assumes that the order of the root's children matches the list order;
-                    // any failure is swallowed and the save goes on, which can leave a duplicate
-                    // entry.
+                    // The order of the root's children matches the list order, because the list
+                    // moves each saved profile to its end, as the file does.
                     fXmlDocument.DocumentElement.RemoveChild(fXmlDocument.DocumentElement.ChildNodes[fRegisteredProfiles.IndexOf(loginProfile)]);
                 }
                 catch (Exception)
@@ -115,8 +114,10 @@ namespace DORVINIX
                 loginElement.AppendChild(fieldElement);
             }
             // The rewritten profile is appended at the end, so its position changes after each
-            // save.
+            // save; a new profile is registered the same way.
             fXmlDocument.DocumentElement.AppendChild(loginElement);
+            fRegisteredProfiles.Remove(loginProfile);
+            fRegisteredProfiles.Add(loginProfile);
             // Every save rewrites the entire file.
             fXmlDocument.Save(Program.FileManager.BasePath + "Initialization.xml");
         }
