@@ -151,16 +151,8 @@ namespace DORVINIX
         {
             if (Program.ActiveUserProfile.ActiveProperty != null)
             {
-                // ControlManager closes a property only through its shared close button, which
-                // sits on the left title strip while a property is open.
-                foreach (ToolStripItem item in this.fMainPanel.LeftTitleToolStrip.Items)
-                {
-                    if (item is ToolStripButton && item.ToolTipText == "Close")
-                    {
-                        item.PerformClick();
-                        break;
-                    }
-                }
+                Program.ActiveUserProfile.CloseProperty();
+                Program.ControlManager.CloseProperty();
             }
 
             Program.ActiveUserProfile.Save();

@@ -304,7 +304,7 @@ namespace DORVINIX.Controls
         /// Undoes OpenProperty. The property tree is cleaned up, the profile tree becomes active
         /// again, and the welcome screen is shown for the active profile.
         /// </summary>
-        private void CloseProperty ()
+        internal void CloseProperty ()
         {
             fPropertyNavigationTreeView.Cleanup ();
 
