@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DORVINIX;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Starts the program as Program.Main does, on its own STA thread, with a fresh
+	/// Initialization.xml and no Profiles folder in the test output folder, and acts on its UI
+	/// thread. Modal dialogs are answered by filling their controls and pressing their buttons.
+	/// </summary>
+	public class RunningProgram : IDisposable
+	{
+		Thread fThread;
+
+		public RunningProgram()
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			File.WriteAllText(Path.Combine(folder, "Initialization.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<RegisteredProfiles />\n");
+			if (Directory.Exists(Path.Combine(folder, "Profiles")))
+				Directory.Delete(Path.Combine(folder, "Profiles"), true);
+
+			fThread = new Thread(delegate()
+			{
+				typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			});
+			fThread.SetApartmentState(ApartmentState.STA);
+			fThread.IsBackground = true;
+			fThread.Start();
+
+			WaitUntil(delegate { return Program.MainForm != null && Program.MainForm.IsHandleCreated && Program.MainForm.Visible; });
+		}
+
+		public string Folder
+		{
+			get { return AppDomain.CurrentDomain.BaseDirectory; }
+		}
+
+		public static void WaitUntil(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(30);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					throw new TimeoutException("The program did not get there in time.");
+				Thread.Sleep(50);
+			}
+		}
+
+		public void Do(MethodInvoker action)
+		{
+			Program.MainForm.Invoke(action);
+		}
+
+		public T Get<T>(Func<T> read)
+		{
+			return (T)Program.MainForm.Invoke(read);
+		}
+
+		/// <summary>
+		/// Starts an action that shows modal dialogs; End waits for it to finish.
+		/// </summary>
+		public IAsyncResult Begin(MethodInvoker action)
+		{
+			return Program.MainForm.BeginInvoke(action);
+		}
+
+		public void End(IAsyncResult started)
+		{
+			Program.MainForm.EndInvoke(started);
+		}
+
+		/// <summary>
+		/// Waits for a shown form whose type name is the given one (a message box is a
+		/// "MessageBoxForm" under Mono).
+		/// </summary>
+		public Form Dialog(string typeName)
+		{
+			Form found = null;
+			WaitUntil(delegate
+			{
+				found = Get(delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f.GetType().Name == typeName && f.Visible)
+							return f;
+					return null;
+				});
+				return found != null;
+			});
+			return found;
+		}
+
+		/// <summary>
+		/// Fills the named controls of the dialog and presses its named button.
+		/// </summary>
+		public void Answer(string typeName, string button, params string[] namesAndTexts)
+		{
+			Form form = Dialog(typeName);
+			Do(delegate
+			{
+				for (int i = 0; i < namesAndTexts.Length; i += 2)
+					Control(form, namesAndTexts[i]).Text = namesAndTexts[i + 1];
+				((Button)Control(form, button)).PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// Closes the shown message box with the given result and returns its text.
+		/// </summary>
+		public string AnswerMessage(DialogResult result)
+		{
+			Form box = Dialog("MessageBoxForm");
+			return Get(delegate
+			{
+				string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+				box.DialogResult = result;
+				return text;
+			});
+		}
+
+		public static Control Control(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true)[0];
+		}
+
+		public void Dispose()
+		{
+			Do(delegate { Program.MainForm.Close(); });
+			fThread.Join(30000);
+		}
+	}
+
+	[CollectionDefinition("Program")]
+	public class ProgramCollection : ICollectionFixture<RunningProgram>
+	{
+	}
+}
