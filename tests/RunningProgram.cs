@@ -123,6 +123,48 @@ namespace Tests
 			});
 		}
 
+		public bool LoggedIn
+		{
+			get { return Get(delegate { return Program.MainForm.MainPanel.Parent != null; }); }
+		}
+
+		/// <summary>
+		/// Makes sure a profile is logged in: the one shown, else "Tester" (made on first use).
+		/// </summary>
+		public void LogIn()
+		{
+			if (LoggedIn)
+				return;
+
+			if (Directory.Exists(Path.Combine(Folder, "Profiles/Tester")))
+			{
+				End(LogIn("Tester", ""));
+				return;
+			}
+
+			IAsyncResult started = Begin(delegate { Program.CreateNewProfile(); });
+			Answer("NewProfileForm", "fOkButton", "fNameBox", "Tester");
+			End(started);
+		}
+
+		/// <summary>
+		/// Presses the Log In button of the profile's panel on the welcome screen, with the password.
+		/// </summary>
+		public IAsyncResult LogIn(string profile, string password)
+		{
+			return Begin(delegate
+			{
+				foreach (Control panel in Control(Program.MainForm, "fNameLabel").Parent.Parent.Controls)
+				{
+					if (Control(panel, "fNameLabel").Text == profile)
+					{
+						Control(panel, "fPasswordBox").Text = password;
+						((Button)Control(panel, "fLoginButton")).PerformClick();
+					}
+				}
+			});
+		}
+
 		public static Control Control(Control parent, string name)
 		{
 			return parent.Controls.Find(name, true)[0];
