@@ -43,6 +43,11 @@ namespace DORVINIX.Controls.Data
                     RowSelected(fDataGridView.SelectedRows[0], EventArgs.Empty);
             };
 
+            fDataGridView.DataBindingComplete += delegate(object sender, DataGridViewBindingCompleteEventArgs e)
+            {
+                ShowData();
+            };
+
             fDataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dataGridView1_RowPostPaint);
             fDataGridView.Enter += delegate(object b, EventArgs c)
                 {
@@ -140,6 +145,15 @@ namespace DORVINIX.Controls.Data
         public void SetData()
         {
             fDataGridView.DataSource = fColumnManager.CreateTable(fItems);
+            ShowData();
+        }
+
+        /// <summary>
+        /// Mono binds the grid again when it is added to a panel, making new rows and columns, so
+        /// this runs again then (DataBindingComplete) to give them their tags and visibility.
+        /// </summary>
+        private void ShowData()
+        {
             foreach (DataGridViewColumn dgvc in fDataGridView.Columns)
             {
                 dgvc.Visible = fColumnManager.IsColumnVisible(dgvc.Name);
