@@ -59,6 +59,9 @@ namespace DORVINIX.Controls
             calendarNode.PreparingData += delegate(object sender, EventArgs e)
             {
                 MonthPanel monthPanel = Program.ControlManager.MonthPanel;
+                // The days list the tasks when their month is set, so it is set again to show the
+                // tasks added or changed since.
+                monthPanel.SetMonth(monthPanel.CurrentMonth, monthPanel.CurrentYear);
                 calendarNode.MainWindowManager.Control = monthPanel;
                 calendarNode.MainWindowManager.ToolStripManager = monthPanel.ToolStripManager;
             };
