@@ -143,6 +143,13 @@ namespace DORVINIX.Controls
         private void ChangeKeepingSelection(MethodInvoker change)
         {
             TreeNode previous = SelectedNode;
+            // Mono keeps a node removed with its parent as the selected one, where .NET clears
+            // the selection (as a property's field edit does when it re-sorts the properties).
+            if (previous != null && previous.TreeView != this)
+            {
+                SelectSilently(null);
+                previous = null;
+            }
             string previousPath = null;
             TreeNode previousRoot = null;
             if (previous != null)
