@@ -40,7 +40,7 @@ namespace DORVINIX
 
         /// <summary>
         /// The file of a property of the active profile: its profile index in the profile's
-        /// "Properties" folder, which UserProfile.Save creates.
+        /// "Properties" folder, which UserProfile.Save and CloseProperty create.
         /// </summary>
         public string GetPropertyFilePath(Property property)
         {

@@ -346,6 +346,8 @@ namespace DORVINIX.Core
 
 		internal void CloseProperty()
 		{
+			// A property may be closed before any Save has made the folder.
+			Directory.CreateDirectory(Program.FileManager.ProfilesPath + fBasicData.ProfileName + "\\Properties");
 			PropertyXmlDocumentWriter doc = new PropertyXmlDocumentWriter(fActiveProperty);
 			doc.XmlDocument.Save(Program.FileManager.GetPropertyFilePath(fActiveProperty));
 			fActiveProperty.ReleaseCache();
