@@ -34,12 +34,8 @@ namespace DORVINIX.UI.Types
         {
             base.AfterObjectSet();
             // Paste is enabled only when the clipboard holds a string, since Paste casts the data
-            // to string.
-            fEditMenuOptions.PasteEnabled = (fClipboard.GetData() != null);
-            if (fEditMenuOptions.PasteEnabled)
-            {
-                fEditMenuOptions.PasteEnabled = (fClipboard.GetData().GetType() == typeof(string));
-            }
+            // to string. The type is read, not the data: reading a cut empties the clipboard.
+            fEditMenuOptions.PasteEnabled = (fClipboard.GetDataType() == typeof(string));
         }
 
         public override void Undo()
