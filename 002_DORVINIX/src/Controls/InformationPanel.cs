@@ -151,14 +151,15 @@ namespace DORVINIX.Controls
 			};
 			// Changes made while fIsUserEditing is false, including the write-back in
 			// dgv_CellEndEdit, do not run dgv_CellEndEdit again; they reset fIsFirstEdit so the
-			// next change counts as a user edit.
+			// next change counts as a user edit, as the end of a user edit does (a write-back of
+			// an equal value raises no change).
 			dgv.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
 			{
 				if (fIsUserEditing)
 				{
 					dgv_CellEndEdit(sender, e);
 					fIsUserEditing = false;
-					fIsFirstEdit = false;
+					fIsFirstEdit = true;
 				}
 				else
 					fIsFirstEdit = true;
