@@ -208,6 +208,10 @@ namespace DORVINIX.Controls
 			// Rebuilds every page from the manager's groups, dropping all grids first so indexes
 			// stay aligned.
 			fDataGridViews.Clear();
+			// Mono reads the selected page while it removes the pages, when the focus leaves a
+			// removed grid, and fails once the index is past the pages left; no page is selected
+			// while they go.
+			fTabControl.SelectedIndex = -1;
 			fTabControl.TabPages.Clear();
 			foreach (InformationGroup g in fInformationManager.Groups.Values)
 				AddPage(g);
