@@ -1,0 +1,452 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DORVINIX;
+using DORVINIX.Controls;
+using DORVINIX.Controls.Navigation;
+using DORVINIX.Core;
+using DORVINIX.Finance;
+using DORVINIX.Finance.Controls;
+using DORVINIX.RealEstate;
+using DORVINIX.Xml;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Program")]
+	public class PropertyTests
+	{
+		RunningProgram fProgram;
+
+		public PropertyTests(RunningProgram program)
+		{
+			fProgram = program;
+		}
+
+		[Fact]
+		public void NewPropertyTakesItsFieldsAndGroups()
+		{
+			Start();
+			Property p = NewProperty("12 Elm St");
+			Assert.NotNull(Node("Properties", "Unspecified", "12 Elm St"));
+			TypeInto("Location", "City", "Springfield");
+			TypeInto("Structure", "Bedrooms", "3");
+			TypeInto("Basic", "Groups", "Area\\North");
+			Assert.Equal("12 Elm St Springfield 3", fProgram.Get(delegate { return p.Address.StreetAddress + " " + p.Address.City + " " + p.Bedrooms; }));
+			Assert.NotNull(Node("Properties", "Area", "North", "12 Elm St"));
+		}
+
+		[Fact]
+		public void ClosedPropertyIsReloadedFromItsFile()
+		{
+			Start();
+			Property p = NewProperty("7 Oak Ave");
+			Open("7 Oak Ave");
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewComp(); });
+			Type("NewCompForm", "fOkButton", "fStreetAddressBox", "9 Comp Rd", "fSellPriceBox", "150000");
+			fProgram.End(started);
+			started = fProgram.Begin(delegate { Program.UIManager.NewContact(); });
+			fProgram.Answer("NewContactForm", "fOkButton", "fFirstNameBox", "Ann", "fLastNameBox", "Oakes");
+			fProgram.End(started);
+			started = fProgram.Begin(delegate { Program.UIManager.NewTask(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Inspect Oak");
+			fProgram.End(started);
+
+			string image = Path.Combine(Path.GetTempPath(), "oak" + Guid.NewGuid().ToString("N") + ".png");
+			using (Bitmap bitmap = new Bitmap(4, 4))
+				bitmap.Save(image, ImageFormat.Png);
+			Click(Node("Images"));
+			started = fProgram.Begin(delegate { Button("Load Image").PerformClick(); });
+			Form dialog = fProgram.Dialog("DialogForm");
+			fProgram.Do(delegate
+			{
+				foreach (Control c in dialog.Controls)
+					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+						c.Text = image;
+				foreach (Control c in dialog.Controls)
+					if (c.Text == "Open")
+						((Button)c).PerformClick();
+			});
+			fProgram.End(started);
+
+			Click(Node("Costs"));
+			AddCost("Add Group", fProgram.Get(delegate { return p.CostProfile; }), "Repairs", null);
+			AddCost("Add Cost", fProgram.Get(delegate { return p.CostProfile.CostGroups[0]; }), "Roof", "1200");
+			Close();
+			Assert.True(File.Exists(Path.Combine(PropertiesFolder(), p.ProfileIndex + ".xml")));
+			Assert.Equal(0, fProgram.Get(delegate { return p.CompList.Count + p.ContactList.Count + p.TaskList.Count + p.ImageList.Count; }));
+
+			Open("7 Oak Ave");
+			Assert.Equal("9 Comp Rd 150000 Oakes Inspect Oak " + image + " Repairs Roof 1200.00", fProgram.Get(delegate
+			{
+				CostGroup repairs = p.CostProfile.CostGroups[0];
+				return p.CompList[0].Address.StreetAddress + " " + p.CompList[0].SellPrice + " " + p.ContactList[0].LastName + " "
+					+ p.TaskList[0].Name + " " + p.ImageList[0] + " " + repairs.Name + " " + repairs[0].Name + " " + p.CostProfile.GetTotal();
+			}));
+			Assert.NotNull(Node("Comps", "Unspecified", "9 Comp Rd"));
+			Close();
+		}
+
+		[Fact]
+		public void CostTreeKeepsItsTotalsThroughEdits()
+		{
+			Start();
+			Property p = NewProperty("3 Cost Ln");
+			Open("3 Cost Ln");
+			Click(Node("Costs"));
+			CostGroup root = fProgram.Get(delegate { return p.CostProfile; });
+			AddCost("Add Group", root, "Labor", null);
+			CostGroup labor = fProgram.Get(delegate { return root.CostGroups[0]; });
+			AddCost("Add Cost", labor, "Paint", "$1,234.50");
+			Cost paint = fProgram.Get(delegate { return labor[0]; });
+			Assert.Equal("$1,234.50 $1,234.50", Totals(root, labor));
+
+			Select(paint);
+			fProgram.Do(delegate { Button("  Edit  ").PerformClick(); });
+			IAsyncResult started = fProgram.Begin(delegate { SaveCost("abc"); });
+			Assert.Contains("'abc' is not properly formatted", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+			fProgram.Do(delegate { SaveCost("12"); });
+			Assert.Equal("$12.00 $12.00", Totals(root, labor));
+
+			Select(paint);
+			Edit("Copy");
+			Select(root);
+			Edit("Paste");
+			Assert.Equal("$24.00 $12.00", Totals(root, labor));
+			Select(paint);
+			Edit("Cut");
+			Assert.Equal("$12.00 $0.00", Totals(root, labor));
+			Select(labor);
+			Edit("Paste");
+			Assert.Equal("$24.00 $12.00", Totals(root, labor));
+			started = fProgram.Begin(delegate { Edit("Delete"); });
+			fProgram.AnswerMessage(DialogResult.Yes);
+			fProgram.End(started);
+			Assert.Equal("$12.00", Totals(root));
+			Close();
+		}
+
+		[Fact]
+		public void EditCommandsWorkOnAnInformationCell()
+		{
+			Start();
+			Property p = NewProperty("5 Copy Ct");
+			ClickCell("Location", "Street Address");
+			Edit("Copy");
+			ClickCell("Location", "City");
+			Edit("Paste");
+			Assert.Equal("5 Copy Ct", fProgram.Get(delegate { return p.Address.City; }));
+			Edit("Cut");
+			Assert.Equal("", fProgram.Get(delegate { return p.Address.City; }));
+			ClickCell("Location", "State");
+			Edit("Paste");
+			Assert.Equal("5 Copy Ct", fProgram.Get(delegate { return p.Address.State; }));
+			Edit("Delete");
+			Assert.Equal("", fProgram.Get(delegate { return p.Address.State; }));
+		}
+
+		[Fact]
+		public void PropertyFieldsWriteIntoTheProperty()
+		{
+			Start();
+			Assert.Equal("New New Costs A\\B|C 78701 Rural 1200 2", fProgram.Get(delegate
+			{
+				Property p = new Property("Old");
+				InformationManager info = p.InformationManager;
+				info.Groups["Basic"]["Name"].StringValue = "New";
+				info.Groups["Basic"]["Groups"].StringValue = "A\\B,C";
+				info.Groups["Location"]["Zip Code"].StringValue = "78701";
+				info.Groups["Location"]["School District"].StringValue = "Rural";
+				info.Groups["Structure"]["Square Footage"].StringValue = "1200";
+				info.Groups["Structure"]["Bathrooms"].StringValue = "2";
+				return p.Name + " " + p.CostProfile.Name + " " + p.GroupManager.Groups[0].PathToLeaf + "|" + p.GroupManager.Groups[1].PathToLeaf
+					+ " " + p.Address.ZipCode + " " + p.SchoolDistrict + " " + p.SquareFootage + " " + p.Bathrooms;
+			}));
+		}
+
+		[Fact]
+		public void PropertyFileKeepsEveryCompImageAndEmptyCostGroup()
+		{
+			Start();
+			Assert.Equal("2 B St 200 a.png,b.png Empty 5.00", fProgram.Get(delegate
+			{
+				Property p = new Property("Round Trip");
+				p.ProfileIndex = 1000;
+				p.CompList.Add(new Comp("A St", 100, DateTime.Today));
+				p.CompList.Add(new Comp("B St", 200, DateTime.Today));
+				p.ImageList.Add("a.png");
+				p.ImageList.Add("b.png");
+				p.CostProfile.Add(new CostGroup("Empty", p.CostProfile));
+				Cost fee = new Cost("Fee", null);
+				fee.Amount = new MoneyAmount(500);
+				p.CostProfile.Add(fee);
+				Directory.CreateDirectory(PropertiesFolder());
+				new PropertyXmlDocumentWriter(p).XmlDocument.Save(Program.FileManager.GetPropertyFilePath(p));
+
+				Property loaded = new Property("Round Trip");
+				loaded.ProfileIndex = 1000;
+				XmlPropertyLoader.LoadProperty(loaded);
+				return loaded.CompList.Count + " " + loaded.CompList[1].Address.StreetAddress + " " + loaded.CompList[1].SellPrice + " "
+					+ string.Join(",", loaded.ImageList.ToArray()) + " " + loaded.CostProfile.CostGroups[0].Name + " " + loaded.CostProfile.GetTotal();
+			}));
+		}
+
+		[Fact]
+		public void ColumnMenuHidesAColumnOfTheGroupGrid()
+		{
+			Start();
+			NewProperty("8 Column Rd");
+			PropertyGroupTreeNode properties = (PropertyGroupTreeNode)Node("Properties");
+			Click(properties);
+			Assert.Equal("False True", fProgram.Get(delegate
+			{
+				ToolStripItem city = properties.DataGridControl.ColumnManager.VisibilityMenuStrip.Items["City"];
+				city.PerformClick();
+				bool hidden = properties.DataGridControl.DataGridView.Columns["City"].Visible;
+				city.PerformClick();
+				return hidden + " " + properties.DataGridControl.DataGridView.Columns["City"].Visible;
+			}));
+		}
+
+		private Property NewProperty(string address)
+		{
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewProperty(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", address);
+			fProgram.End(started);
+			return fProgram.Get(delegate
+			{
+				foreach (Property p in Program.ActiveUserProfile.PropertyList.Items)
+					if (p.Name == address)
+						return p;
+				return null;
+			});
+		}
+
+		private string PropertiesFolder()
+		{
+			return Path.Combine(fProgram.Folder, "Profiles/" + fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; }) + "/Properties");
+		}
+
+		/// <summary>
+		/// Logs in with no property open.
+		/// </summary>
+		private void Start()
+		{
+			fProgram.LogIn();
+			if (fProgram.Get(delegate { return Program.ActiveUserProfile.ActiveProperty != null; }))
+				Close();
+		}
+
+		private void Open(string name)
+		{
+			TreeNode node = Node("Properties", "Unspecified", name);
+			fProgram.Do(delegate { Press(node.TreeView, node.Bounds, 2); });
+		}
+
+		private void Close()
+		{
+			fProgram.Do(delegate { Button("Close", Program.MainForm.MainPanel.LeftTitleToolStrip).PerformClick(); });
+		}
+
+		private void Click(TreeNode node)
+		{
+			fProgram.Do(delegate { Press(node.TreeView, node.Bounds, 1); });
+		}
+
+		/// <summary>
+		/// Presses and releases the left mouse button in the middle of the bounds.
+		/// </summary>
+		private static void Press(Control control, Rectangle bounds, int clicks)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, clicks, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>
+		/// Types into the named boxes of the dialog a key at a time (Mono's number box drops the
+		/// first change of its text) and presses the button.
+		/// </summary>
+		private void Type(string dialogType, string button, params string[] namesAndTexts)
+		{
+			Form dialog = fProgram.Dialog(dialogType);
+			fProgram.Do(delegate
+			{
+				for (int i = 0; i < namesAndTexts.Length; i += 2)
+					for (int typed = 1; typed <= namesAndTexts[i + 1].Length; typed++)
+						RunningProgram.Control(dialog, namesAndTexts[i]).Text = namesAndTexts[i + 1].Substring(0, typed);
+				((Button)RunningProgram.Control(dialog, button)).PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// Selects the group in the cost tree, presses the tool strip button and saves the new
+		/// item's name and amount.
+		/// </summary>
+		private void AddCost(string button, CostGroup parent, string name, string amount)
+		{
+			Select(parent);
+			fProgram.Do(delegate
+			{
+				Button(button).PerformClick();
+				RunningProgram.Control(CostControl(), "fNameBox").Text = name;
+				SaveCost(amount);
+			});
+		}
+
+		private static void SaveCost(string amount)
+		{
+			if (amount != null)
+				RunningProgram.Control(CostControl(), "fAmountBox").Text = amount;
+			((Button)RunningProgram.Control(CostControl(), "fSaveButton")).PerformClick();
+		}
+
+		/// <summary>
+		/// Selects the node of the cost or group, as mouse presses on empty space and on the node do.
+		/// </summary>
+		private void Select(object costOrGroup)
+		{
+			fProgram.Do(delegate
+			{
+				CostTreeView tree = CostControl().CostTreeView;
+				tree.SelectedNode = null;
+				tree.SelectedNode = Find(tree.Nodes, costOrGroup);
+			});
+		}
+
+		/// <summary>
+		/// Each group's total as its cost tree node shows it.
+		/// </summary>
+		private string Totals(params CostGroup[] groups)
+		{
+			return fProgram.Get(delegate
+			{
+				string totals = string.Empty;
+				foreach (CostGroup group in groups)
+				{
+					string text = Find(CostControl().CostTreeView.Nodes, group).Text;
+					Assert.EndsWith(" " + group.GetTotal().ToString(true, true), text);
+					totals += (totals.Length > 0 ? " " : string.Empty) + text.Substring(text.LastIndexOf(' ') + 1);
+				}
+				return totals;
+			});
+		}
+
+		private static TreeNode Find(TreeNodeCollection nodes, object tag)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				TreeNode found = node.Tag == tag ? node : Find(node.Nodes, tag);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		private static CostConfigurationControl CostControl()
+		{
+			return (CostConfigurationControl)RunningProgram.Control(Program.MainForm, "CostConfigurationControl");
+		}
+
+		private static ToolStripItem Button(string text)
+		{
+			return Button(text, Program.MainForm);
+		}
+
+		private static ToolStripItem Button(string text, Control parent)
+		{
+			if (parent is ToolStrip)
+				foreach (ToolStripItem item in ((ToolStrip)parent).Items)
+					if (item.Text == text || item.ToolTipText == text)
+						return item;
+			foreach (Control child in parent.Controls)
+			{
+				ToolStripItem found = Button(text, child);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Presses the item of the main Edit menu, which must be enabled.
+		/// </summary>
+		private static void Edit(string item)
+		{
+			foreach (ToolStripItem menu in Program.MainForm.MainMenuStrip.Items)
+				if (menu.Text == "Edit")
+					foreach (ToolStripItem command in ((ToolStripMenuItem)menu).DropDownItems)
+						if (command.Text == item)
+						{
+							Assert.True(command.Enabled, item + " is disabled");
+							command.PerformClick();
+						}
+		}
+
+		/// <summary>
+		/// Types the text into the value cell of the field and ends the edit.
+		/// </summary>
+		private void TypeInto(string group, string field, string text)
+		{
+			fProgram.Do(delegate
+			{
+				DataGridViewCell cell = ValueCell(group, field);
+				cell.DataGridView.CurrentCell = cell;
+				cell.DataGridView.BeginEdit(true);
+				cell.DataGridView.EditingControl.Text = text;
+				cell.DataGridView.EndEdit();
+			});
+		}
+
+		private void ClickCell(string group, string field)
+		{
+			fProgram.Do(delegate
+			{
+				DataGridViewCell cell = ValueCell(group, field);
+				Press(cell.DataGridView, cell.DataGridView.GetCellDisplayRectangle(1, cell.RowIndex, false), 1);
+				Assert.Same(cell, Program.UIManager.DataGridViewTextBoxCellUIObject.TextBoxCell);
+			});
+		}
+
+		/// <summary>
+		/// The value cell of the field, on its group's tab of the information panel, which is selected.
+		/// </summary>
+		private static DataGridViewCell ValueCell(string group, string field)
+		{
+			InformationPanel panel = Program.ControlManager.InformationPanel;
+			TabControl tabs = (TabControl)panel.Controls[0];
+			tabs.SelectedTab = tabs.TabPages[group];
+			foreach (DataGridViewRow row in panel.ActiveDataGridView.Rows)
+				if (field.Equals(row.Cells[0].Value))
+					return row.Cells[1];
+			return null;
+		}
+
+		/// <summary>
+		/// The node of the active navigation tree at the path of node texts.
+		/// </summary>
+		private TreeNode Node(params string[] path)
+		{
+			return fProgram.Get(delegate
+			{
+				TreeNodeCollection nodes = Program.ControlManager.ActiveNavigationTree.Nodes;
+				TreeNode found = null;
+				foreach (string text in path)
+				{
+					found = null;
+					foreach (TreeNode node in nodes)
+						if (node.Text == text)
+							found = node;
+					if (found == null)
+						return null;
+					nodes = found.Nodes;
+				}
+				return found;
+			});
+		}
+	}
+}
