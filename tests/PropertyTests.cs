@@ -37,6 +37,8 @@ namespace Tests
 			TypeInto("Basic", "Groups", "Area\\North");
 			Assert.Equal("12 Elm St Springfield 3", fProgram.Get(delegate { return p.Address.StreetAddress + " " + p.Address.City + " " + p.Bedrooms; }));
 			Assert.NotNull(Node("Properties", "Area", "North", "12 Elm St"));
+			Property next = NewProperty("14 Elm St");
+			Assert.Same(next, fProgram.Get(delegate { return Program.ControlManager.InformationPanel.Object; }));
 		}
 
 		[Fact]
@@ -184,14 +186,18 @@ namespace Tests
 				Cost fee = new Cost("Fee", null);
 				fee.Amount = new MoneyAmount(500);
 				p.CostProfile.Add(fee);
-				Directory.CreateDirectory(PropertiesFolder());
+				string folder = PropertiesFolder();
+				bool made = !Directory.Exists(folder);
+				Directory.CreateDirectory(folder);
 				new PropertyXmlDocumentWriter(p).XmlDocument.Save(Program.FileManager.GetPropertyFilePath(p));
 
 				Property loaded = new Property("Round Trip");
 				loaded.ProfileIndex = 1000;
 				XmlPropertyLoader.LoadProperty(loaded);
+				if (made)
+					Directory.Delete(folder, true);
 				return loaded.CompList.Count + " " + loaded.CompList[1].Address.StreetAddress + " " + loaded.CompList[1].SellPrice + " "
-					+ string.Join(",", loaded.ImageList.ToArray()) + " " + loaded.CostProfile.CostGroups[0].Name + " " + loaded.CostProfile.GetTotal();
+					+ string.Join(",", loaded.ImageList.ToArray()) + " " + loaded.CostProfile.CostGroups[0].Name + " " + loaded.CostProfile[0].Amount;
 			}));
 		}
 
