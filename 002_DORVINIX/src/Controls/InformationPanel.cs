@@ -151,14 +151,15 @@ namespace DORVINIX.Controls
 			};
 			// Changes made while fIsUserEditing is false, including the write-back in
 			// dgv_CellEndEdit, do not run dgv_CellEndEdit again; they reset fIsFirstEdit so the
-			// next change counts as a user edit.
+			// next change counts as a user edit, as the end of a user edit does (a write-back of
+			// an equal value raises no change).
 			dgv.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
 			{
 				if (fIsUserEditing)
 				{
 					dgv_CellEndEdit(sender, e);
 					fIsUserEditing = false;
-					fIsFirstEdit = false;
+					fIsFirstEdit = true;
 				}
 				else
 					fIsFirstEdit = true;
@@ -207,6 +208,10 @@ namespace DORVINIX.Controls
 			// Rebuilds every page from the manager's groups, dropping all grids first so indexes
 			// stay aligned.
 			fDataGridViews.Clear();
+			// Mono reads the selected page while it removes the pages, when the focus leaves a
+			// removed grid, and fails once the index is past the pages left; no page is selected
+			// while they go.
+			fTabControl.SelectedIndex = -1;
 			fTabControl.TabPages.Clear();
 			foreach (InformationGroup g in fInformationManager.Groups.Values)
 				AddPage(g);
