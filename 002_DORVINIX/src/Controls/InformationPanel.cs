@@ -223,6 +223,17 @@ namespace DORVINIX.Controls
 		{
 			//Get Manipulated Group
 			DataGridView manipulated = fDataGridViews[fTabControl.SelectedIndex];
+			// Mono ends an edit of the new row while the row still reads as new, with empty cells,
+			// and makes it a row of its own right after; the edit is written once it is one.
+			if (e.RowIndex == manipulated.NewRowIndex)
+			{
+				manipulated.BeginInvoke(new MethodInvoker(delegate
+				{
+					if (e.RowIndex != manipulated.NewRowIndex)
+						dgv_CellEndEdit(sender, e);
+				}));
+				return;
+			}
 			string key = string.Empty;
 			if (manipulated.Rows[e.RowIndex].Cells[0].Value is string)
 				key = (string)manipulated.Rows[e.RowIndex].Cells[0].Value;
