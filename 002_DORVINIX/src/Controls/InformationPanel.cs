@@ -205,7 +205,9 @@ namespace DORVINIX.Controls
 		public void ConfigureData()
 		{
 			// Rebuilds every page from the manager's groups, dropping all grids first so indexes
-			// stay aligned.
+			// stay aligned. Mono moves the focus out of a removed page before it corrects the
+			// selected index, and fails on the stale index, so no page is selected by then.
+			fTabControl.SelectedIndex = -1;
 			fDataGridViews.Clear();
 			fTabControl.TabPages.Clear();
 			foreach (InformationGroup g in fInformationManager.Groups.Values)
