@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DORVINIX;
+using DORVINIX.Controls;
+using DORVINIX.Core;
+using DORVINIX.People;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("Program")]
+	public class ProfileTests
+	{
+		RunningProgram fProgram;
+
+		public ProfileTests(RunningProgram program)
+		{
+			fProgram = program;
+		}
+
+		[Fact]
+		public void LogsOutAndInOnlyWithTheRightPassword()
+		{
+			CreateProfile("Guarded", "secret");
+
+			fProgram.Do(delegate { MenuItem("File", "Log Out").PerformClick(); });
+			Assert.False(fProgram.LoggedIn);
+			Assert.True(fProgram.Get(delegate { return Program.MainForm.Controls[0] is WelcomeScreen; }));
+
+			IAsyncResult started = fProgram.LogIn("Guarded", "wrong");
+			Assert.Equal("Invalid password", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+			Assert.False(fProgram.LoggedIn);
+
+			fProgram.End(fProgram.LogIn("Guarded", "secret"));
+			Assert.True(fProgram.LoggedIn);
+			Assert.Equal("Guarded", fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; }));
+		}
+
+		[Fact]
+		public void SavesAndReloadsItsItemsAndUserFields()
+		{
+			CreateProfile("Keeper", "");
+
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewProperty(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "12 Elm Street");
+			fProgram.End(started);
+			started = fProgram.Begin(delegate { Program.UIManager.NewContact(); });
+			fProgram.Answer("NewContactForm", "fOkButton", "fFirstNameBox", "Ann", "fLastNameBox", "Lee");
+			fProgram.End(started);
+
+			started = fProgram.Begin(delegate { ToolItem("New Group").PerformClick(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Family");
+			fProgram.End(started);
+			TypeIntoNewRow("Spouse", "Bob Lee");
+			started = fProgram.Begin(delegate { Program.UIManager.NewTask(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Call the lender");
+			fProgram.End(started);
+
+			fProgram.Do(delegate
+			{
+				MenuItem("Tools", "MAO Analyzer").PerformClick();
+				Control analyzer = Program.ControlManager.MAOAnalyzerControl;
+				RunningProgram.Control(analyzer, "fNameBox").Text = "Offer";
+				RunningProgram.Control(analyzer, "fExpressionBox").Text = "arv * 0.7 - repairs";
+				((Button)RunningProgram.Control(analyzer, "fAddButton")).PerformClick();
+				MenuItem("File", "Log Out").PerformClick();
+			});
+			fProgram.End(fProgram.LogIn("Keeper", ""));
+
+			UserProfile profile = fProgram.Get(delegate { return Program.ActiveUserProfile; });
+			Assert.Equal("12 Elm Street", profile.PropertyList[0].Address.StreetAddress);
+			Assert.Equal("Call the lender", profile.TaskList[0].Name);
+			Contact contact = profile.ContactList[1];
+			Assert.Equal("Ann Lee", contact.FirstName + " " + contact.LastName);
+			Assert.Equal("Bob Lee", contact.InformationManager.Groups["Family"]["Spouse"].StringValue);
+			Assert.Equal("Offer", profile.MAOEquationList[0].Name);
+			Assert.Equal("arv * 0.7 - repairs", profile.MAOEquationList[0].ExpressionString);
+		}
+
+		[Fact]
+		public void PrintsTheFieldsChosenForAGroupOfContacts()
+		{
+			CreateProfile("Printer", "");
+			AddContact("Ann", "Lee");
+			TypeInto(fProgram.Get(delegate { return FieldRow("Groups"); }), 1, "Lenders");
+
+			fProgram.Do(delegate { Click(Program.ControlManager.ProfileNavigationTreeView, "Contacts", "Lenders"); });
+			IAsyncResult started = fProgram.Begin(delegate { ToolItem("Print").PerformClick(); });
+			Form selection = fProgram.Dialog("ObjectSelectionForm");
+			List<string> offered = fProgram.Get(delegate
+			{
+				CheckedListBox list = (CheckedListBox)RunningProgram.Control(selection, "fObjectList");
+				list.SetItemChecked(list.Items.IndexOf("Email"), true);
+				list.SetItemChecked(list.Items.IndexOf("Last Name"), true);
+				List<string> items = new List<string>();
+				foreach (object item in list.Items)
+					items.Add((string)item);
+				return items;
+			});
+			fProgram.Answer("ObjectSelectionForm", "fOkButton");
+			Assert.Equal("Document Header Text", fProgram.Dialog("NewStringForm").Text);
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Lenders");
+			Form print = fProgram.Dialog("DialogForm");
+			fProgram.Do(delegate { Press(print, "OK"); });
+			fProgram.End(started);
+
+			Assert.Equal(15, offered.Count);
+			Assert.Equal("Last Name", offered[0]);
+			Assert.Equal(new object[] { "Last Name", "Email" }, fProgram.Get(delegate { return new List<object>(Program.ControlManager.ObjectSelectionForm.SelectedObjects); }));
+		}
+
+		[Fact]
+		public void KeepsBothProfilesRegisteredWhenEachLogsInInTurn()
+		{
+			CreateProfile("Buyer", "");
+			CreateProfile("Seller", "");
+			foreach (string name in new string[] { "Buyer", "Seller", "Buyer" })
+			{
+				fProgram.Do(delegate { Program.Logout(); });
+				fProgram.End(fProgram.LogIn(name, ""));
+			}
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(fProgram.Folder, "Initialization.xml"));
+			Assert.Equal(1, doc.SelectNodes("/RegisteredProfiles/Profile[Name='Buyer']").Count);
+			Assert.Equal(1, doc.SelectNodes("/RegisteredProfiles/Profile[Name='Seller']").Count);
+		}
+
+		[Fact]
+		public void RefusesAProfileWithoutANameWithUnequalPasswordsOrTaken()
+		{
+			CreateProfile("Taken", "");
+			IAsyncResult started = fProgram.Begin(delegate { Program.CreateNewProfile(); });
+			Assert.Equal("Please enter a profile name.", Refused("fNameBox", "  "));
+			Assert.Equal("The passwords do not match.", Refused("fNameBox", "Unequal", "fPasswordBox", "a", "fConfirmPasswordBox", "b"));
+			Assert.Equal("A profile named 'Taken' already exists.", Refused("fNameBox", "Taken", "fPasswordBox", "", "fConfirmPasswordBox", ""));
+			fProgram.Answer("NewProfileForm", "fCancelButton");
+			fProgram.End(started);
+
+			Assert.False(Directory.Exists(Path.Combine(fProgram.Folder, "Profiles/Unequal")));
+			Assert.Equal("Taken", fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; }));
+		}
+
+		[Fact]
+		public void KeepsEveryErrorReportInErrorReportsXml()
+		{
+			string file = Path.Combine(fProgram.Folder, "ErrorReports.xml");
+			File.Delete(file);
+			foreach (string message in new string[] { "first failure", "second failure" })
+			{
+				DORVINIX.ErrorReporting.XmlErrorReporter reporter = new DORVINIX.ErrorReporting.XmlErrorReporter();
+				reporter.OpenErrorReports();
+				try
+				{
+					throw new InvalidOperationException(message);
+				}
+				catch (Exception e)
+				{
+					reporter.AddErrorReport(e);
+				}
+				reporter.SaveErrorReports();
+			}
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			XmlNodeList reports = doc.DocumentElement.SelectNodes("ErrorReport");
+			Assert.Equal(2, reports.Count);
+			Assert.Contains("first failure", reports[0].SelectSingleNode("Exception").InnerText);
+			Assert.Contains("KeepsEveryErrorReportInErrorReportsXml", reports[0].SelectSingleNode("StackTrace").InnerText);
+			Assert.Contains("second failure", reports[1].SelectSingleNode("Exception").InnerText);
+		}
+
+		/// <summary>
+		/// Fills the new-profile form, presses OK and returns the text of the message it shows.
+		/// </summary>
+		private string Refused(params string[] namesAndTexts)
+		{
+			Form form = fProgram.Dialog("NewProfileForm");
+			fProgram.Do(delegate
+			{
+				for (int i = 0; i < namesAndTexts.Length; i += 2)
+					RunningProgram.Control(form, namesAndTexts[i]).Text = namesAndTexts[i + 1];
+			});
+			IAsyncResult pressed = fProgram.Begin(delegate { ((Button)RunningProgram.Control(form, "fOkButton")).PerformClick(); });
+			string message = fProgram.AnswerMessage(DialogResult.OK);
+			fProgram.End(pressed);
+			return message;
+		}
+
+		/// <summary>
+		/// Presses the button with the given text, for dialogs whose buttons have no names.
+		/// </summary>
+		private static void Press(Form form, string text)
+		{
+			foreach (Control c in form.Controls)
+				if (c is Button && c.Text == text)
+					((Button)c).PerformClick();
+		}
+
+		private void AddContact(string first, string last)
+		{
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewContact(); });
+			fProgram.Answer("NewContactForm", "fOkButton", "fFirstNameBox", first, "fLastNameBox", last);
+			fProgram.End(started);
+		}
+
+		/// <summary>
+		/// The row of the shown grid of the information panel that holds the named field.
+		/// </summary>
+		private static int FieldRow(string name)
+		{
+			foreach (DataGridViewRow row in Program.ControlManager.InformationPanel.ActiveDataGridView.Rows)
+				if ((string)row.Cells[0].Value == name)
+					return row.Index;
+			return -1;
+		}
+
+		/// <summary>
+		/// Clicks the node at the end of the path of node texts, as the mouse does.
+		/// </summary>
+		private static void Click(TreeView tree, params string[] path)
+		{
+			TreeNodeCollection nodes = tree.Nodes;
+			TreeNode node = null;
+			foreach (string text in path)
+			{
+				foreach (TreeNode n in nodes)
+					if (n.Text == text)
+						node = n;
+				node.Expand();
+				nodes = node.Nodes;
+			}
+			node.EnsureVisible();
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { click });
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { click });
+		}
+
+		/// <summary>
+		/// Types the field's name and then its value into the new row of the information panel's
+		/// shown grid, each as one user action.
+		/// </summary>
+		private void TypeIntoNewRow(string name, string value)
+		{
+			int row = fProgram.Get(delegate { return Program.ControlManager.InformationPanel.ActiveDataGridView.NewRowIndex; });
+			TypeInto(row, 0, name);
+			TypeInto(row, 1, value);
+		}
+
+		private void TypeInto(int row, int column, string text)
+		{
+			fProgram.Do(delegate
+			{
+				DataGridView grid = Program.ControlManager.InformationPanel.ActiveDataGridView;
+				grid.CurrentCell = grid.Rows[row].Cells[column];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = text;
+				grid.EndEdit();
+			});
+		}
+
+		private static ToolStripItem ToolItem(string text)
+		{
+			return FindItem(Program.MainForm, text);
+		}
+
+		private static ToolStripItem FindItem(Control parent, string text)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is ToolStrip)
+					foreach (ToolStripItem i in ((ToolStrip)c).Items)
+						if (i.Text == text)
+							return i;
+				ToolStripItem found = FindItem(c, text);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		private void CreateProfile(string name, string password)
+		{
+			IAsyncResult started = fProgram.Begin(delegate { Program.CreateNewProfile(); });
+			fProgram.Answer("NewProfileForm", "fOkButton", "fNameBox", name, "fPasswordBox", password, "fConfirmPasswordBox", password);
+			fProgram.End(started);
+		}
+
+		private static ToolStripItem MenuItem(string menu, string item)
+		{
+			foreach (ToolStripMenuItem m in Program.MainForm.MainMenuStrip.Items)
+				if (m.Text == menu)
+					foreach (ToolStripItem i in m.DropDownItems)
+						if (i.Text == item)
+							return i;
+			return null;
+		}
+	}
+}
