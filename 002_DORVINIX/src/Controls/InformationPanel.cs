@@ -206,7 +206,9 @@ namespace DORVINIX.Controls
 		public void ConfigureData()
 		{
 			// Rebuilds every page from the manager's groups, dropping all grids first so indexes
-			// stay aligned.
+			// stay aligned. Mono moves the focus out of a removed page before it corrects the
+			// selected index, and fails on the stale index, so no page is selected by then.
+			fTabControl.SelectedIndex = -1;
 			fDataGridViews.Clear();
 			// Mono reads the selected page while it removes the pages, when the focus leaves a
 			// removed grid, and fails once the index is past the pages left; no page is selected
@@ -228,6 +230,17 @@ namespace DORVINIX.Controls
 		{
 			//Get Manipulated Group
 			DataGridView manipulated = fDataGridViews[fTabControl.SelectedIndex];
+			// Mono ends an edit of the new row while the row still reads as new, with empty cells,
+			// and makes it a row of its own right after; the edit is written once it is one.
+			if (e.RowIndex == manipulated.NewRowIndex)
+			{
+				manipulated.BeginInvoke(new MethodInvoker(delegate
+				{
+					if (e.RowIndex != manipulated.NewRowIndex)
+						dgv_CellEndEdit(sender, e);
+				}));
+				return;
+			}
 			string key = string.Empty;
 			if (manipulated.Rows[e.RowIndex].Cells[0].Value is string)
 				key = (string)manipulated.Rows[e.RowIndex].Cells[0].Value;
