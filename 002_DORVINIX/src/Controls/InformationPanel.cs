@@ -210,10 +210,6 @@ namespace DORVINIX.Controls
 			// selected index, and fails on the stale index, so no page is selected by then.
 			fTabControl.SelectedIndex = -1;
 			fDataGridViews.Clear();
-			// Mono reads the selected page while it removes the pages, when the focus leaves a
-			// removed grid, and fails once the index is past the pages left; no page is selected
-			// while they go.
-			fTabControl.SelectedIndex = -1;
 			fTabControl.TabPages.Clear();
 			foreach (InformationGroup g in fInformationManager.Groups.Values)
 				AddPage(g);
