@@ -95,6 +95,14 @@ namespace DORVINIX.Controls
             fCostTreeNode.MainWindowManager.Title = "Costs";
             fCostTreeNode.MainWindowManager.ToolStripManager = fCostConfigurationControl.ToolStripManager;
             fCostTreeNode.MainWindowManager.Control = fCostConfigurationControl;
+            // The cost tool strip acts on the selected cost or group, so the root group is
+            // selected when the costs are shown with nothing selected.
+            fCostTreeNode.PreparingData += delegate
+            {
+                CostTreeView costTreeView = fCostConfigurationControl.CostTreeView;
+                if (costTreeView.SelectedNode == null)
+                    costTreeView.SelectedNode = costTreeView.Nodes[0];
+            };
         }
     }
 }
