@@ -100,7 +100,8 @@ namespace Tests
 			Open("3 Cost Ln");
 			Click(Node("Costs"));
 			CostGroup root = fProgram.Get(delegate { return p.CostProfile; });
-			AddCost("Add Group", root, "Labor", null);
+			// Shown with nothing selected, the costs select their root, so a group goes into it.
+			AddCost("Add Group", null, "Labor", null);
 			CostGroup labor = fProgram.Get(delegate { return root.CostGroups[0]; });
 			AddCost("Add Cost", labor, "Paint", "$1,234.50");
 			Cost paint = fProgram.Get(delegate { return labor[0]; });
@@ -295,7 +296,8 @@ namespace Tests
 		/// </summary>
 		private void AddCost(string button, CostGroup parent, string name, string amount)
 		{
-			Select(parent);
+			if (parent != null)
+				Select(parent);
 			fProgram.Do(delegate
 			{
 				Button(button).PerformClick();
