@@ -60,6 +60,8 @@ namespace Tests
 			string image = Path.Combine(Path.GetTempPath(), "oak" + Guid.NewGuid().ToString("N") + ".png");
 			using (Bitmap bitmap = new Bitmap(4, 4))
 				bitmap.Save(image, ImageFormat.Png);
+			// Mono's file dialog opens on the desktop folder, or stops on a message where there is none.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Click(Node("Images"));
 			started = fProgram.Begin(delegate { Button("Load Image").PerformClick(); });
 			Form dialog = fProgram.Dialog("DialogForm");
