@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Reflection;
 using System.Windows.Forms;
 using DORVINIX;
 using DORVINIX.Controls;
@@ -32,11 +31,11 @@ namespace Tests
 			Contact owner = NewContact("Mr", "Owen", last + "Owner");
 			ContactGroupTreeNode contacts = TopNode<ContactGroupTreeNode>();
 			Assert.Equal(ContactTitle.Dr, added.Title);
-			Assert.True(fProgram.Get(delegate { return FindByTag(contacts.Nodes, added) != null && contacts.DataGridControl.Items.Contains(added); }));
+			Assert.True(fProgram.Get(delegate { return RunningProgram.FindByTag(contacts.Nodes, added) != null && contacts.DataGridControl.Items.Contains(added); }));
 
 			int oldOwner = fProgram.Get(delegate { return Program.ActiveUserProfile.OwnerIndex; });
 			fProgram.Do(delegate { Program.ActiveUserProfile.OwnerIndex = owner.ProfileIndex; });
-			Click(contacts);
+			fProgram.Click(contacts);
 			fProgram.Do(delegate
 			{
 				contacts.DataGridControl.DataGridView.ClearSelection();
@@ -49,8 +48,8 @@ namespace Tests
 			fProgram.End(started);
 			fProgram.Do(delegate { Program.ActiveUserProfile.OwnerIndex = oldOwner; });
 
-			Assert.False(fProgram.Get(delegate { return Program.ActiveUserProfile.ContactList.Items.Contains(added) || FindByTag(contacts.Nodes, added) != null; }));
-			Assert.True(fProgram.Get(delegate { return Program.ActiveUserProfile.ContactList.Items.Contains(owner) && FindByTag(contacts.Nodes, owner) != null; }));
+			Assert.False(fProgram.Get(delegate { return Program.ActiveUserProfile.ContactList.Items.Contains(added) || RunningProgram.FindByTag(contacts.Nodes, added) != null; }));
+			Assert.True(fProgram.Get(delegate { return Program.ActiveUserProfile.ContactList.Items.Contains(owner) && RunningProgram.FindByTag(contacts.Nodes, owner) != null; }));
 		}
 
 		[Fact]
@@ -66,7 +65,7 @@ namespace Tests
 			SetField(tomorrow, "Priority", "Low");
 			SetField(NewTask(tag + "C"), "End Time", DateTime.Today.AddDays(10));
 			TaskGroupTreeNode tasks = TopNode<TaskGroupTreeNode>();
-			Click(tasks);
+			fProgram.Click(tasks);
 
 			SortBy("Due Date");
 			Assert.Equal("Tomorrow:A Next 2 Days:AB Next 7 Days:AB Next 14 Days:ABC Next 30 Days:ABC", Groups(tasks, tag));
@@ -87,7 +86,7 @@ namespace Tests
 			Task task = NewTask(name);
 			SetField(task, "End Time", end);
 
-			ToolStripItem recurrence = fProgram.Get(delegate { return Item(RightPanel().ToolStrip, "Recurrence..."); });
+			ToolStripItem recurrence = fProgram.Get(delegate { return RunningProgram.Item(RightPanel().ToolStrip, "Recurrence..."); });
 			IAsyncResult started = fProgram.Begin(delegate { recurrence.PerformClick(); });
 			Form form = fProgram.Dialog("TaskRecurrenceForm");
 			fProgram.Do(delegate
@@ -114,7 +113,7 @@ namespace Tests
 			string name = Unique();
 			DateTime end = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15, 14, 0, 0);
 			SetField(NewTask(name), "End Time", end);
-			Click(TopNode<MainWindowTreeNode>("Calendar"));
+			fProgram.Click(TopNode<MainWindowTreeNode>("Calendar"));
 
 			Assert.True(fProgram.Get(delegate { return Shows("Calendar", Program.ControlManager.MonthPanel); }));
 			Assert.Equal(MonthAndYear(0), CalendarLabel());
@@ -193,7 +192,7 @@ namespace Tests
 		public void TheCalendarWrapsItsMonthsAcrossTheYear()
 		{
 			fProgram.LogIn();
-			Click(TopNode<MainWindowTreeNode>("Calendar"));
+			fProgram.Click(TopNode<MainWindowTreeNode>("Calendar"));
 			fProgram.Do(delegate { Program.ControlManager.MonthPanel.SetMonth(12, 2030); });
 			CalendarButton(">");
 			Assert.Equal("January 2031", CalendarLabel());
@@ -302,53 +301,16 @@ namespace Tests
 			});
 		}
 
-		static TreeNode FindByTag(TreeNodeCollection nodes, object tag)
-		{
-			foreach (TreeNode node in nodes)
-			{
-				if (node.Tag == tag)
-					return node;
-				TreeNode found = FindByTag(node.Nodes, tag);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
-		/// <summary>
-		/// A left click on the node, as the tree's mouse handlers take it.
-		/// </summary>
-		void Click(TreeNode node)
-		{
-			fProgram.Do(delegate
-			{
-				node.TreeView.CollapseAll();
-				node.EnsureVisible();
-				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2, 0);
-				foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
-					typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(node.TreeView, new object[] { e });
-			});
-			Assert.Same(node, fProgram.Get(delegate { return node.TreeView.SelectedNode; }));
-		}
-
 		static TitleToolContentPanel RightPanel()
 		{
 			return (TitleToolContentPanel)((SplitContainer)Program.MainForm.MainPanel.Controls[0]).Panel2.Controls[0];
-		}
-
-		static ToolStripItem Item(ToolStrip strip, string text)
-		{
-			foreach (ToolStripItem item in strip.Items)
-				if (item.Text == text)
-					return item;
-			return null;
 		}
 
 		void SortBy(string sorter)
 		{
 			fProgram.Do(delegate
 			{
-				ToolStripDropDownButton sort = (ToolStripDropDownButton)Item(Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip, "Sort By");
+				ToolStripDropDownButton sort = (ToolStripDropDownButton)RunningProgram.Item(Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip, "Sort By");
 				foreach (ToolStripItem item in sort.DropDownItems)
 					if (item.Text == sorter)
 						item.PerformClick();
@@ -394,7 +356,7 @@ namespace Tests
 
 		void CalendarButton(string text)
 		{
-			fProgram.Do(delegate { Item(RightPanel().ToolStrip, text).PerformClick(); });
+			fProgram.Do(delegate { RunningProgram.Item(RightPanel().ToolStrip, text).PerformClick(); });
 		}
 
 		/// <summary>
@@ -429,9 +391,7 @@ namespace Tests
 		{
 			fProgram.Do(delegate
 			{
-				foreach (ToolStripItem menu in Program.MainForm.MainMenuStrip.Items)
-					if (menu.Text == "Tools")
-						Item(((ToolStripMenuItem)menu).DropDown, item).PerformClick();
+				RunningProgram.MenuItem("Tools", item).PerformClick();
 			});
 			Assert.True(fProgram.Get(delegate { return Shows(item, tool); }));
 		}

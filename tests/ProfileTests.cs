@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DORVINIX;
@@ -27,7 +26,7 @@ namespace Tests
 		{
 			CreateProfile("Guarded", "secret");
 
-			fProgram.Do(delegate { MenuItem("File", "Log Out").PerformClick(); });
+			fProgram.Do(delegate { RunningProgram.MenuItem("File", "Log Out").PerformClick(); });
 			Assert.False(fProgram.LoggedIn);
 			Assert.True(fProgram.Get(delegate { return Program.MainForm.Controls[0] is WelcomeScreen; }));
 
@@ -53,7 +52,7 @@ namespace Tests
 			fProgram.Answer("NewContactForm", "fOkButton", "fFirstNameBox", "Ann", "fLastNameBox", "Lee");
 			fProgram.End(started);
 
-			started = fProgram.Begin(delegate { ToolItem("New Group").PerformClick(); });
+			started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "New Group").PerformClick(); });
 			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Family");
 			fProgram.End(started);
 			TypeIntoNewRow("Spouse", "Bob Lee");
@@ -63,12 +62,12 @@ namespace Tests
 
 			fProgram.Do(delegate
 			{
-				MenuItem("Tools", "MAO Analyzer").PerformClick();
+				RunningProgram.MenuItem("Tools", "MAO Analyzer").PerformClick();
 				Control analyzer = Program.ControlManager.MAOAnalyzerControl;
 				RunningProgram.Control(analyzer, "fNameBox").Text = "Offer";
 				RunningProgram.Control(analyzer, "fExpressionBox").Text = "arv * 0.7 - repairs";
 				((Button)RunningProgram.Control(analyzer, "fAddButton")).PerformClick();
-				MenuItem("File", "Log Out").PerformClick();
+				RunningProgram.MenuItem("File", "Log Out").PerformClick();
 			});
 			fProgram.End(fProgram.LogIn("Keeper", ""));
 
@@ -89,8 +88,8 @@ namespace Tests
 			AddContact("Ann", "Lee");
 			TypeInto(fProgram.Get(delegate { return FieldRow("Groups"); }), 1, "Lenders");
 
-			fProgram.Do(delegate { Click(Program.ControlManager.ProfileNavigationTreeView, "Contacts", "Lenders"); });
-			IAsyncResult started = fProgram.Begin(delegate { ToolItem("Print").PerformClick(); });
+			fProgram.Click(fProgram.Get(delegate { return Node(Program.ControlManager.ProfileNavigationTreeView, "Contacts", "Lenders"); }));
+			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Print").PerformClick(); });
 			Form selection = fProgram.Dialog("ObjectSelectionForm");
 			List<string> offered = fProgram.Get(delegate
 			{
@@ -221,9 +220,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Clicks the node at the end of the path of node texts, as the mouse does.
+		/// The node at the end of the path of node texts.
 		/// </summary>
-		private static void Click(TreeView tree, params string[] path)
+		private static TreeNode Node(TreeView tree, params string[] path)
 		{
 			TreeNodeCollection nodes = tree.Nodes;
 			TreeNode node = null;
@@ -232,13 +231,9 @@ namespace Tests
 				foreach (TreeNode n in nodes)
 					if (n.Text == text)
 						node = n;
-				node.Expand();
 				nodes = node.Nodes;
 			}
-			node.EnsureVisible();
-			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { click });
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { click });
+			return node;
 		}
 
 		/// <summary>
@@ -264,26 +259,6 @@ namespace Tests
 			});
 		}
 
-		private static ToolStripItem ToolItem(string text)
-		{
-			return FindItem(Program.MainForm, text);
-		}
-
-		private static ToolStripItem FindItem(Control parent, string text)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				if (c is ToolStrip)
-					foreach (ToolStripItem i in ((ToolStrip)c).Items)
-						if (i.Text == text)
-							return i;
-				ToolStripItem found = FindItem(c, text);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		private void CreateProfile(string name, string password)
 		{
 			IAsyncResult started = fProgram.Begin(delegate { Program.CreateNewProfile(); });
@@ -291,14 +266,5 @@ namespace Tests
 			fProgram.End(started);
 		}
 
-		private static ToolStripItem MenuItem(string menu, string item)
-		{
-			foreach (ToolStripMenuItem m in Program.MainForm.MainMenuStrip.Items)
-				if (m.Text == menu)
-					foreach (ToolStripItem i in m.DropDownItems)
-						if (i.Text == item)
-							return i;
-			return null;
-		}
 	}
 }

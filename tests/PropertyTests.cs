@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DORVINIX;
 using DORVINIX.Controls;
@@ -62,8 +61,8 @@ namespace Tests
 				bitmap.Save(image, ImageFormat.Png);
 			// Mono's file dialog opens on the desktop folder, or stops on a message where there is none.
 			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-			Click(Node("Images"));
-			started = fProgram.Begin(delegate { Button("Load Image").PerformClick(); });
+			fProgram.Click(Node("Images"));
+			started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Image").PerformClick(); });
 			Form dialog = fProgram.Dialog("DialogForm");
 			fProgram.Do(delegate
 			{
@@ -76,7 +75,7 @@ namespace Tests
 			});
 			fProgram.End(started);
 
-			Click(Node("Costs"));
+			fProgram.Click(Node("Costs"));
 			AddCost("Add Group", fProgram.Get(delegate { return p.CostProfile; }), "Repairs", null);
 			AddCost("Add Cost", fProgram.Get(delegate { return p.CostProfile.CostGroups[0]; }), "Roof", "1200");
 			Close();
@@ -100,7 +99,7 @@ namespace Tests
 			Start();
 			Property p = NewProperty("3 Cost Ln");
 			Open("3 Cost Ln");
-			Click(Node("Costs"));
+			fProgram.Click(Node("Costs"));
 			CostGroup root = fProgram.Get(delegate { return p.CostProfile; });
 			// Shown with nothing selected, the costs select their root, so a group goes into it.
 			AddCost("Add Group", null, "Labor", null);
@@ -110,7 +109,7 @@ namespace Tests
 			Assert.Equal("$1,234.50 $1,234.50", Totals(root, labor));
 
 			Select(paint);
-			fProgram.Do(delegate { Button("  Edit  ").PerformClick(); });
+			fProgram.Do(delegate { RunningProgram.Item(Program.MainForm, "  Edit  ").PerformClick(); });
 			IAsyncResult started = fProgram.Begin(delegate { SaveCost("abc"); });
 			Assert.Contains("'abc' is not properly formatted", fProgram.AnswerMessage(DialogResult.OK));
 			fProgram.End(started);
@@ -210,7 +209,7 @@ namespace Tests
 			Start();
 			NewProperty("8 Column Rd");
 			PropertyGroupTreeNode properties = (PropertyGroupTreeNode)Node("Properties");
-			Click(properties);
+			fProgram.Click(properties);
 			Assert.Equal("False True", fProgram.Get(delegate
 			{
 				ToolStripItem city = properties.DataGridControl.ColumnManager.VisibilityMenuStrip.Items["City"];
@@ -253,27 +252,12 @@ namespace Tests
 		private void Open(string name)
 		{
 			TreeNode node = Node("Properties", "Unspecified", name);
-			fProgram.Do(delegate { Press(node.TreeView, node.Bounds, 2); });
+			fProgram.Do(delegate { RunningProgram.Press(node.TreeView, node.Bounds, 2); });
 		}
 
 		private void Close()
 		{
-			fProgram.Do(delegate { Button("Close", Program.MainForm.MainPanel.LeftTitleToolStrip).PerformClick(); });
-		}
-
-		private void Click(TreeNode node)
-		{
-			fProgram.Do(delegate { Press(node.TreeView, node.Bounds, 1); });
-		}
-
-		/// <summary>
-		/// Presses and releases the left mouse button in the middle of the bounds.
-		/// </summary>
-		private static void Press(Control control, Rectangle bounds, int clicks)
-		{
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, clicks, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+			fProgram.Do(delegate { RunningProgram.Item(Program.MainForm.MainPanel.LeftTitleToolStrip, "Close").PerformClick(); });
 		}
 
 		/// <summary>
@@ -302,7 +286,7 @@ namespace Tests
 				Select(parent);
 			fProgram.Do(delegate
 			{
-				Button(button).PerformClick();
+				RunningProgram.Item(Program.MainForm, button).PerformClick();
 				RunningProgram.Control(CostControl(), "fNameBox").Text = name;
 				SaveCost(amount);
 			});
@@ -324,7 +308,7 @@ namespace Tests
 			{
 				CostTreeView tree = CostControl().CostTreeView;
 				tree.SelectedNode = null;
-				tree.SelectedNode = Find(tree.Nodes, costOrGroup);
+				tree.SelectedNode = RunningProgram.FindByTag(tree.Nodes, costOrGroup);
 			});
 		}
 
@@ -338,7 +322,7 @@ namespace Tests
 				string totals = string.Empty;
 				foreach (CostGroup group in groups)
 				{
-					string text = Find(CostControl().CostTreeView.Nodes, group).Text;
+					string text = RunningProgram.FindByTag(CostControl().CostTreeView.Nodes, group).Text;
 					Assert.EndsWith(" " + group.GetTotal().ToString(true, true), text);
 					totals += (totals.Length > 0 ? " " : string.Empty) + text.Substring(text.LastIndexOf(' ') + 1);
 				}
@@ -346,40 +330,9 @@ namespace Tests
 			});
 		}
 
-		private static TreeNode Find(TreeNodeCollection nodes, object tag)
-		{
-			foreach (TreeNode node in nodes)
-			{
-				TreeNode found = node.Tag == tag ? node : Find(node.Nodes, tag);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		private static CostConfigurationControl CostControl()
 		{
 			return (CostConfigurationControl)RunningProgram.Control(Program.MainForm, "CostConfigurationControl");
-		}
-
-		private static ToolStripItem Button(string text)
-		{
-			return Button(text, Program.MainForm);
-		}
-
-		private static ToolStripItem Button(string text, Control parent)
-		{
-			if (parent is ToolStrip)
-				foreach (ToolStripItem item in ((ToolStrip)parent).Items)
-					if (item.Text == text || item.ToolTipText == text)
-						return item;
-			foreach (Control child in parent.Controls)
-			{
-				ToolStripItem found = Button(text, child);
-				if (found != null)
-					return found;
-			}
-			return null;
 		}
 
 		/// <summary>
@@ -387,14 +340,9 @@ namespace Tests
 		/// </summary>
 		private static void Edit(string item)
 		{
-			foreach (ToolStripItem menu in Program.MainForm.MainMenuStrip.Items)
-				if (menu.Text == "Edit")
-					foreach (ToolStripItem command in ((ToolStripMenuItem)menu).DropDownItems)
-						if (command.Text == item)
-						{
-							Assert.True(command.Enabled, item + " is disabled");
-							command.PerformClick();
-						}
+			ToolStripItem command = RunningProgram.MenuItem("Edit", item);
+			Assert.True(command.Enabled, item + " is disabled");
+			command.PerformClick();
 		}
 
 		/// <summary>
@@ -417,7 +365,7 @@ namespace Tests
 			fProgram.Do(delegate
 			{
 				DataGridViewCell cell = ValueCell(group, field);
-				Press(cell.DataGridView, cell.DataGridView.GetCellDisplayRectangle(1, cell.RowIndex, false), 1);
+				RunningProgram.Press(cell.DataGridView, cell.DataGridView.GetCellDisplayRectangle(1, cell.RowIndex, false), 1);
 				Assert.Same(cell, Program.UIManager.DataGridViewTextBoxCellUIObject.TextBoxCell);
 			});
 		}

@@ -165,6 +165,65 @@ namespace Tests
 			});
 		}
 
+		/// <summary>
+		/// Clicks the node as the mouse does: the tree shows only nodes the user picks.
+		/// </summary>
+		public void Click(TreeNode node)
+		{
+			Do(delegate
+			{
+				node.EnsureVisible();
+				Press(node.TreeView, node.Bounds, 1);
+			});
+		}
+
+		/// <summary>
+		/// Presses and releases the left mouse button in the middle of the bounds.
+		/// </summary>
+		public static void Press(Control control, System.Drawing.Rectangle bounds, int clicks)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, clicks, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+			foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>
+		/// The first item with the text or tool tip on a tool strip at or inside parent.
+		/// </summary>
+		public static ToolStripItem Item(Control parent, string text)
+		{
+			if (parent is ToolStrip)
+				foreach (ToolStripItem item in ((ToolStrip)parent).Items)
+					if (item.Text == text || item.ToolTipText == text)
+						return item;
+			foreach (Control child in parent.Controls)
+			{
+				ToolStripItem found = Item(child, text);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static ToolStripItem MenuItem(string menu, string item)
+		{
+			foreach (ToolStripMenuItem m in Program.MainForm.MainMenuStrip.Items)
+				if (m.Text == menu)
+					return Item(m.DropDown, item);
+			return null;
+		}
+
+		public static TreeNode FindByTag(TreeNodeCollection nodes, object tag)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				TreeNode found = node.Tag == tag ? node : FindByTag(node.Nodes, tag);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
 		public static Control Control(Control parent, string name)
 		{
 			return parent.Controls.Find(name, true)[0];
