@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -85,8 +86,14 @@ namespace Tests
 		public void PrintsTheFieldsChosenForAGroupOfContacts()
 		{
 			CreateProfile("Printer", "");
-			AddContact("Ann", "Lee");
-			TypeInto(fProgram.Get(delegate { return FieldRow("Groups"); }), 1, "Lenders");
+			foreach (string last in new string[] { "Lee", "Park" })
+			{
+				AddContact("Ann", last);
+				TypeInto(fProgram.Get(delegate { return FieldRow("Groups"); }), 1, "Lenders");
+				fProgram.Do(delegate { Program.ControlManager.InformationPanel.Object.InformationManager.GetField("Email").StringValue = "ann@" + last + ".org"; });
+			}
+			string pdfFolder = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).FullName;
+			List<string> before = new List<string>(Directory.GetFiles(pdfFolder));
 
 			fProgram.Click(fProgram.Get(delegate { return Node(Program.ControlManager.ProfileNavigationTreeView, "Contacts", "Lenders"); }));
 			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Print").PerformClick(); });
@@ -111,6 +118,20 @@ namespace Tests
 			Assert.Equal(15, offered.Count);
 			Assert.Equal("Last Name", offered[0]);
 			Assert.Equal(new object[] { "Last Name", "Email" }, fProgram.Get(delegate { return new List<object>(Program.ControlManager.ObjectSelectionForm.SelectedObjects); }));
+
+			string printed = null;
+			RunningProgram.WaitUntil(delegate
+			{
+				foreach (string file in Directory.GetFiles(pdfFolder))
+					if (!before.Contains(file) && File.ReadAllText(file).TrimEnd().EndsWith("%%EOF"))
+						printed = PdfText(file);
+				return printed != null;
+			});
+			int at = 0;
+			foreach (string text in new string[] { "Lenders", "Last Name", "Email" })
+				Assert.True((at = printed.IndexOf(text, at)) >= 0, text + " is not in order in: " + printed);
+			foreach (string text in new string[] { "Lee", "ann@Lee.org", "Park", "ann@Park.org" })
+				Assert.True(printed.IndexOf(text, at) > at, text + " is not below the header row in: " + printed);
 		}
 
 		[Fact]
@@ -189,6 +210,20 @@ namespace Tests
 			string message = fProgram.AnswerMessage(DialogResult.OK);
 			fProgram.End(pressed);
 			return message;
+		}
+
+		/// <summary>
+		/// The text of a PDF that the printer stand-in wrote.
+		/// </summary>
+		private static string PdfText(string file)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("pdftotext", "\"" + file + "\" -");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process pdftotext = Process.Start(start))
+			{
+				return pdftotext.StandardOutput.ReadToEnd();
+			}
 		}
 
 		/// <summary>
