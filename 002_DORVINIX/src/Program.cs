@@ -119,6 +119,20 @@ namespace DORVINIX
             MainForm.ShowWelcomeScreen(fExecution.RegisteredProfiles);
 	        
 	        #if !DEBUG
+	        // An exception in an event handler never leaves Application.Run, so it is reported
+	        // here as in the catch below, and the program ends. Under Mono the loop of an open
+	        // dialog would take the quit that Application.Exit posts, so the dialogs are closed
+	        // first, which ends their loops, and Application.Exit runs once they have ended.
+	        Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+	        {
+	            ReportFatalError(e.Exception);
+	            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+	            {
+	                if (Application.OpenForms[i].Modal)
+	                    Application.OpenForms[i].Close();
+	            }
+	            MainForm.BeginInvoke(new MethodInvoker(Application.Exit));
+	        };
 	        try
 	        {        
 	        #endif
@@ -129,12 +143,7 @@ namespace DORVINIX
 	        }
 	        catch (Exception e)
 	        {
-	            XmlErrorReporter report = new XmlErrorReporter();
-	            report.OpenErrorReports();
-	            report.AddErrorReport(e);
-	            report.SaveErrorReports();
-	            
-	            MessageBox.Show("DORVINIX has encountered an error and needs to shut down.  A report of this error has been saved\nand the problem will be corrected in the next patch released.\nBluepeak Software apologizes for any inconvenience.\n\nSend questions and comments to feedback@bluepeak.example.", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+	            ReportFatalError(e);
 	        }
 	        finally
 	        {
@@ -142,6 +151,16 @@ namespace DORVINIX
 	               ActiveUserProfile.Save();
 	        }
 	        #endif
+	    }
+	    
+	    private static void ReportFatalError(Exception e)
+	    {
+	        XmlErrorReporter report = new XmlErrorReporter();
+	        report.OpenErrorReports();
+	        report.AddErrorReport(e);
+	        report.SaveErrorReports();
+	        
+	        MessageBox.Show("DORVINIX has encountered an error and needs to shut down.  A report of this error has been saved\nand the problem will be corrected in the next patch released.\nBluepeak Software apologizes for any inconvenience.\n\nSend questions and comments to feedback@bluepeak.example.", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 	    }
         
 	    /// <summary>
