@@ -146,32 +146,36 @@ namespace Tests
 		}
 
 		[Fact]
-		public void KeepsEveryErrorReportInErrorReportsXml()
+		public void KeepsTheReportOfACrashInAClickHandlerAndEndsSavingTheProfile()
 		{
 			string file = Path.Combine(fProgram.Folder, "ErrorReports.xml");
-			File.Delete(file);
-			foreach (string message in new string[] { "first failure", "second failure" })
-			{
-				DORVINIX.ErrorReporting.XmlErrorReporter reporter = new DORVINIX.ErrorReporting.XmlErrorReporter();
-				reporter.OpenErrorReports();
-				try
-				{
-					throw new InvalidOperationException(message);
-				}
-				catch (Exception e)
-				{
-					reporter.AddErrorReport(e);
-				}
-				reporter.SaveErrorReports();
-			}
+			File.WriteAllText(file, "<ErrorReports><ErrorReport Date=\"2020-01-01T00:00:00\"><Exception>earlier failure</Exception></ErrorReport></ErrorReports>");
+			fProgram.LogIn();
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewTask(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Unsaved task");
+			fProgram.End(started);
+			string profile = fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; });
 
+			fProgram.Begin(delegate { Program.CreateNewProfile(); });
+			Form form = fProgram.Dialog("NewProfileForm");
+			fProgram.Do(delegate
+			{
+				RunningProgram.Control(form, "fNameBox").Text = "x/y";
+				RunningProgram.PostClick(RunningProgram.Control(form, "fOkButton"));
+			});
+			Assert.Contains("needs to shut down", fProgram.AnswerMessage(DialogResult.OK));
+			RunningProgram.WaitUntil(delegate { return fProgram.Ended; });
+			string saved = File.ReadAllText(Path.Combine(fProgram.Folder, "Profiles/" + profile + "/" + profile + ".xml"));
+			fProgram.Start();
+
+			Assert.Contains("Unsaved task", saved);
 			XmlDocument doc = new XmlDocument();
 			doc.Load(file);
 			XmlNodeList reports = doc.DocumentElement.SelectNodes("ErrorReport");
 			Assert.Equal(2, reports.Count);
-			Assert.Contains("first failure", reports[0].SelectSingleNode("Exception").InnerText);
-			Assert.Contains("KeepsEveryErrorReportInErrorReportsXml", reports[0].SelectSingleNode("StackTrace").InnerText);
-			Assert.Contains("second failure", reports[1].SelectSingleNode("Exception").InnerText);
+			Assert.Equal("earlier failure", reports[0].SelectSingleNode("Exception").InnerText);
+			Assert.Contains("Profiles/x/y/x/y.xml", reports[1].SelectSingleNode("Exception").InnerText);
+			Assert.Contains("NewProfileForm.CreateProfile", reports[1].SelectSingleNode("StackTrace").InnerText);
 		}
 
 		/// <summary>

@@ -19,6 +19,14 @@ namespace Tests
 
 		public RunningProgram()
 		{
+			Start();
+		}
+
+		/// <summary>
+		/// Starts the program, again once it has ended.
+		/// </summary>
+		public void Start()
+		{
 			string folder = AppDomain.CurrentDomain.BaseDirectory;
 			File.WriteAllText(Path.Combine(folder, "Initialization.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<RegisteredProfiles />\n");
 			if (Directory.Exists(Path.Combine(folder, "Profiles")))
@@ -33,6 +41,11 @@ namespace Tests
 			fThread.Start();
 
 			WaitUntil(delegate { return Program.MainForm != null && Program.MainForm.IsHandleCreated && Program.MainForm.Visible; });
+		}
+
+		public bool Ended
+		{
+			get { return !fThread.IsAlive; }
 		}
 
 		public string Folder
@@ -185,6 +198,20 @@ namespace Tests
 			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, clicks, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
 			foreach (string handler in new string[] { "OnMouseDown", "OnMouseUp" })
 				typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>
+		/// Posts a press and release of the left mouse button through Mono's XplatUI; the message
+		/// loop hands them to the control as it does the user's click, exceptions included.
+		/// </summary>
+		public static void PostClick(Control control)
+		{
+			Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+			Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+			MethodInfo post = xplatUI.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+			// WM_LBUTTONDOWN with the button held, then WM_LBUTTONUP, both at (5, 5).
+			post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x201), new IntPtr(1), new IntPtr(5 << 16 | 5) });
+			post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x202), IntPtr.Zero, new IntPtr(5 << 16 | 5) });
 		}
 
 		/// <summary>
