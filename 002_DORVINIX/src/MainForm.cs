@@ -169,7 +169,7 @@ namespace DORVINIX
             Program.UIManager.AllOptionsOff();
         }
 
-        private void AddWelcomeProfile(BasicProfileData data)
+        internal void AddWelcomeProfile(BasicProfileData data)
         {
             this.fWelcomeProfiles.Add(data);
             this.fWelcomeScreen.AddProfile(data);

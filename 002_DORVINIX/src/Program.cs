@@ -7,6 +7,7 @@ using System.Media;
 
 using Galvevex.Scripting;
 using System.IO;
+using System.Xml;
 
 using DORVINIX.Core;
 using DORVINIX.Finance;
@@ -294,6 +295,38 @@ namespace DORVINIX
 		{
 		    DORVINIX.Controls.NewProfileForm newProfileForm = new DORVINIX.Controls.NewProfileForm();
 		    newProfileForm.ShowDialog();
+		}
+		
+		/// <summary>
+		/// Registers the profile of a profile file the program wrote and lists it on the welcome
+		/// screen: the file's "Profile" element gives the profile data, and the file, with the
+		/// Properties folder beside it, is copied into the profile's folder. A taken name is refused.
+		/// </summary>
+		public static void LoadProfile(string file)
+		{
+		    XmlDocument doc = new XmlDocument();
+		    doc.Load(file);
+		    BasicProfileData data = new BasicProfileData();
+		    // The fields write their values into the data, as when Execution reads Initialization.xml.
+		    foreach (InformationField field in data.InformationManager.Groups["Profile"].InformationFields)
+		        field.StringValue = doc.DocumentElement["Profile"][field.Name].InnerText;
+		    
+		    if (DORVINIX.Controls.NewProfileForm.RefuseTakenName(data.ProfileName, "Load Profile"))
+		        return;
+		    
+		    string folder = FileManager.ProfilesPath + data.ProfileName + "\\";
+		    Directory.CreateDirectory(folder);
+		    File.Copy(file, folder + data.ProfileName + ".xml");
+		    string properties = Path.Combine(Path.GetDirectoryName(file), "Properties");
+		    if (Directory.Exists(properties))
+		    {
+		        Directory.CreateDirectory(folder + "Properties");
+		        foreach (string propertyFile in Directory.GetFiles(properties))
+		            File.Copy(propertyFile, folder + "Properties\\" + Path.GetFileName(propertyFile));
+		    }
+		    
+		    fExecution.Save(data);
+		    MainForm.AddWelcomeProfile(data);
 		}
 		
 		public static void ShowProgress(string title, string message, int progress)

@@ -97,11 +97,8 @@ namespace DORVINIX.Controls
             }
 
             // Saving over an existing profile's folder would replace its file with an empty one.
-            if (Directory.Exists(Program.FileManager.ProfilesPath + name))
-            {
-                MessageBox.Show("A profile named '" + name + "' already exists.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (RefuseTakenName(name, this.Text))
                 return;
-            }
 
             BasicProfileData data = new BasicProfileData();
             InformationGroup group = data.InformationManager.Groups["Profile"];
@@ -121,6 +118,19 @@ namespace DORVINIX.Controls
             this.Close();
 
             Program.Login(data);
+        }
+
+        /// <summary>
+        /// A name whose profile folder exists is taken, for a new profile and for a loaded profile
+        /// file alike; the user is told so and true is returned.
+        /// </summary>
+        internal static bool RefuseTakenName(string name, string caption)
+        {
+            if (!Directory.Exists(Program.FileManager.ProfilesPath + name))
+                return false;
+
+            MessageBox.Show("A profile named '" + name + "' already exists.", caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return true;
         }
 
         private static Label CreateLabel(string text, int top)

@@ -35,8 +35,10 @@ namespace DORVINIX.Controls
                 this.fLoadProfileButton.Click += delegate(object sender, EventArgs e)
                 {
                     OpenFileDialog d = new OpenFileDialog();
-                    d.Filter = "User Profile Files (*.profile)|*.profile";
+                    d.Filter = "User Profile Files (*.xml)|*.xml";
                     DialogResult result = d.ShowDialog();
+                    if (result == DialogResult.OK)
+                        Program.LoadProfile(d.FileName);
                 };
 
                 this.fSeparator = new System.Windows.Forms.ToolStripSeparator();
