@@ -146,6 +146,47 @@ namespace Tests
 		}
 
 		[Fact]
+		public void LoadsAProfileFileThatLogsInWithItsPasswordAndShowsItsContacts()
+		{
+			CreateProfile("Traveler", "trip");
+			AddContact("Ann", "Mover");
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewProperty(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "4 Dock Rd");
+			fProgram.End(started);
+			// The log-out closes the property, which writes its file into the Properties folder.
+			fProgram.Do(delegate
+			{
+				Program.ActiveUserProfile.OpenProperty(Program.ActiveUserProfile.PropertyList[0]);
+				Program.Logout();
+			});
+			// The file, renamed, stands for a profile this program does not hold yet.
+			string from = Path.Combine(fProgram.Folder, "Profiles/Traveler/");
+			string to = Path.Combine(Path.GetTempPath(), "traveler" + Guid.NewGuid().ToString("N") + "/");
+			Directory.CreateDirectory(to + "Properties");
+			File.Copy(from + "Properties/0.xml", to + "Properties/0.xml");
+			File.WriteAllText(to + "Traveler.xml", File.ReadAllText(from + "Traveler.xml").Replace("<Name>Traveler</Name>", "<Name>Visitor</Name>"));
+
+			foreach (string message in new string[] { null, "A profile named 'Visitor' already exists." })
+			{
+				started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Profile").PerformClick(); });
+				fProgram.AnswerFileDialog(to + "Traveler.xml");
+				if (message != null)
+					Assert.Equal(message, fProgram.AnswerMessage(DialogResult.OK));
+				fProgram.End(started);
+			}
+			started = fProgram.LogIn("Visitor", "wrong");
+			Assert.Equal("Invalid password", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+			fProgram.End(fProgram.LogIn("Visitor", "trip"));
+
+			UserProfile profile = fProgram.Get(delegate { return Program.ActiveUserProfile; });
+			Assert.Equal("Visitor", profile.BasicData.ProfileName);
+			Assert.Equal("Mover", profile.ContactList[1].LastName);
+			Assert.NotNull(fProgram.Get(delegate { return RunningProgram.FindByTag(Program.ControlManager.ProfileNavigationTreeView.Nodes, profile.ContactList[1]); }));
+			Assert.True(File.Exists(Path.Combine(fProgram.Folder, "Profiles/Visitor/Properties/0.xml")));
+		}
+
+		[Fact]
 		public void KeepsTheReportOfACrashInAClickHandlerAndEndsSavingTheProfile()
 		{
 			string file = Path.Combine(fProgram.Folder, "ErrorReports.xml");

@@ -59,20 +59,9 @@ namespace Tests
 			string image = Path.Combine(Path.GetTempPath(), "oak" + Guid.NewGuid().ToString("N") + ".png");
 			using (Bitmap bitmap = new Bitmap(4, 4))
 				bitmap.Save(image, ImageFormat.Png);
-			// Mono's file dialog opens on the desktop folder, or stops on a message where there is none.
-			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			fProgram.Click(Node("Images"));
 			started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Image").PerformClick(); });
-			Form dialog = fProgram.Dialog("DialogForm");
-			fProgram.Do(delegate
-			{
-				foreach (Control c in dialog.Controls)
-					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-						c.Text = image;
-				foreach (Control c in dialog.Controls)
-					if (c.Text == "Open")
-						((Button)c).PerformClick();
-			});
+			fProgram.AnswerFileDialog(image);
 			fProgram.End(started);
 
 			fProgram.Click(Node("Costs"));

@@ -31,6 +31,8 @@ namespace Tests
 			File.WriteAllText(Path.Combine(folder, "Initialization.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<RegisteredProfiles />\n");
 			if (Directory.Exists(Path.Combine(folder, "Profiles")))
 				Directory.Delete(Path.Combine(folder, "Profiles"), true);
+			// Mono's file dialog opens on the desktop folder, or stops on a message where there is none.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 
 			fThread = new Thread(delegate()
 			{
@@ -133,6 +135,23 @@ namespace Tests
 				string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 				box.DialogResult = result;
 				return text;
+			});
+		}
+
+		/// <summary>
+		/// Types the file's path into the shown file dialog and presses Open.
+		/// </summary>
+		public void AnswerFileDialog(string file)
+		{
+			Form dialog = Dialog("DialogForm");
+			Do(delegate
+			{
+				foreach (Control c in dialog.Controls)
+					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+						c.Text = file;
+				foreach (Control c in dialog.Controls)
+					if (c.Text == "Open")
+						((Button)c).PerformClick();
 			});
 		}
 
