@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DORVINIX.Core;
 using DORVINIX.Controls.Data;
 using DORVINIX.Controls.Navigation;
+using DORVINIX.Documents;
 using DORVINIX.People;
 using DORVINIX.RealEstate;
 using DORVINIX.Tasks;
@@ -254,8 +255,8 @@ namespace DORVINIX.Controls
         #region Items
 
         /// <summary>
-        /// Adds a property, contact, task or comp to the group node of its type, if the tree has
-        /// one.
+        /// Adds a property, contact, task, comp or document to the group node of its type, if the
+        /// tree has one.
         /// </summary>
         public void AddItem(object item)
         {
@@ -269,6 +270,8 @@ namespace DORVINIX.Controls
                     AddGroupItem<Task>((Task)item);
                 else if (item is Comp)
                     AddGroupItem<Comp>((Comp)item);
+                else if (item is Document)
+                    AddGroupItem<Document>((Document)item);
             });
         }
 
@@ -313,6 +316,8 @@ namespace DORVINIX.Controls
                 NavigateToGroupItem<Task>((Task)item);
             else if (item is Comp)
                 NavigateToGroupItem<Comp>((Comp)item);
+            else if (item is Document)
+                NavigateToGroupItem<Document>((Document)item);
             fIsNavigating = false;
         }
 
@@ -327,6 +332,7 @@ namespace DORVINIX.Controls
                 RefreshGroup<Contact>(null);
                 RefreshGroup<Task>(null);
                 RefreshGroup<Comp>(null);
+                RefreshGroup<Document>(null);
             });
         }
 
@@ -341,6 +347,7 @@ namespace DORVINIX.Controls
                 RefreshGroup<Contact>(changedField);
                 RefreshGroup<Task>(changedField);
                 RefreshGroup<Comp>(changedField);
+                RefreshGroup<Document>(changedField);
             });
         }
 

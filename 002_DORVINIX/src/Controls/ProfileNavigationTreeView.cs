@@ -8,8 +8,8 @@ using DORVINIX.RealEstate;
 namespace DORVINIX.Controls
 {
     /// <summary>
-    /// The navigation tree of the logged-in profile: its properties, contacts and tasks, and the
-    /// calendar. Double-clicking a property opens it.
+    /// The navigation tree of the logged-in profile: its properties, contacts, tasks and documents,
+    /// and the calendar. Double-clicking a property opens it.
     /// </summary>
     public class ProfileNavigationTreeView : NavigationTreeView
     {
@@ -48,6 +48,7 @@ namespace DORVINIX.Controls
             AddGroupTreeNode(fPropertyGroupTreeNode, profile.PropertyList.Items);
             AddGroupTreeNode(new ContactGroupTreeNode(), profile.ContactList.Items);
             AddGroupTreeNode(new TaskGroupTreeNode(), profile.TaskList.Items);
+            AddGroupTreeNode(new DocumentGroupTreeNode(), profile.DocumentList.Items);
 
             MainWindowTreeNode calendarNode = new MainWindowTreeNode();
             calendarNode.Text = "Calendar";

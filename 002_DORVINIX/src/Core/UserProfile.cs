@@ -12,6 +12,7 @@ using DORVINIX.Tasks;
 using DORVINIX.People;
 using DORVINIX.Finance;
 using DORVINIX.Notes;
+using DORVINIX.Documents;
 using DORVINIX.Xml;
 using DORVINIX.Controls;
 
@@ -28,6 +29,7 @@ namespace DORVINIX.Core
 			fArchive = new ProfileArchive();
 			fContactIndex = 1;
 			fTaskIndex = 0;
+			fDocumentIndex = 0;
 
 			fPropertyList = new ProfileList<Property>();
 			fPropertyList.ItemAdded +=
@@ -50,6 +52,8 @@ namespace DORVINIX.Core
 					if (TaskAdded != null) { TaskAdded(task, e); }
 				};
 
+
+			fDocumentList = new ProfileList<Document>();
 
 			fMAOEquationList = new ObjectList<MAOEquation>();
 
@@ -115,6 +119,14 @@ namespace DORVINIX.Core
 				fActiveProperty.TaskList.Add(t);
 			}
 			return t;
+		}
+
+		public Document CreateDocument(string name, string file)
+		{
+			Document d = new Document(name, file);
+			d.ProfileIndex = fDocumentIndex++;
+			fDocumentList.Add(d.ProfileIndex, d);
+			return d;
 		}
 
 		#endregion
@@ -184,6 +196,18 @@ namespace DORVINIX.Core
 			}
 		}
 
+		internal int DocumentIndex
+		{
+			get
+			{
+				return fDocumentIndex;
+			}
+			set
+			{
+				fDocumentIndex = value;
+			}
+		}
+
 		internal ScriptData ScriptData
 		{
 			set
@@ -221,6 +245,14 @@ namespace DORVINIX.Core
 			get
 			{
 				return fContactList;
+			}
+		}
+
+		public ProfileList<Document> DocumentList
+		{
+			get
+			{
+				return fDocumentList;
 			}
 		}
 
@@ -384,6 +416,7 @@ namespace DORVINIX.Core
 		ProfileList<Property> fPropertyList;
 		ProfileList<Contact> fContactList;
 		ProfileList<Task> fTaskList;
+		ProfileList<Document> fDocumentList;
 		ObjectList<Note> fNoteList;
 		ObjectList<MAOEquation> fMAOEquationList;
 		GroupManager fPropertyGroupManager;
@@ -397,6 +430,7 @@ namespace DORVINIX.Core
 		int fPropertyIndex;
 		int fContactIndex;
 		int fTaskIndex;
+		int fDocumentIndex;
 
 	}
 

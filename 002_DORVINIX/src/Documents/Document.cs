@@ -9,7 +9,7 @@ namespace DORVINIX.Documents
     /// A document file (a Word document, an Excel spreadsheet and so on) kept with a profile under
     /// a name of its own.
     /// </summary>
-    public class Document : IGroupItem, INamedItem, IDateCreatedItem, IDescriptionItem, IInformationObject
+    public class Document : IGroupItem, INamedItem, IDateCreatedItem, IDescriptionItem, IInformationObject, IProfileObject
     {
         private InformationManager fInformationManager;
         private GroupManager fGroupManager;
@@ -17,6 +17,7 @@ namespace DORVINIX.Documents
         private string fName;
         private string fFile;
         private string fDescription;
+        private int fProfileIndex;
 
         public Document(string name, string file)
         {
@@ -63,6 +64,12 @@ namespace DORVINIX.Documents
         public InformationManager InformationManager
         {
             get { return fInformationManager; }
+        }
+
+        public int ProfileIndex
+        {
+            get { return fProfileIndex; }
+            set { fProfileIndex = value; }
         }
 
         /// <summary>

@@ -153,6 +153,9 @@ namespace DORVINIX.UI
             if (result == DialogResult.OK)
             {
                 result = Program.ControlManager.NewStringForm.ShowDialog("New Word Document", "Document Name:");
+                if (result == DialogResult.OK)
+                    Program.ControlManager.AddItem(Program.ActiveUserProfile.CreateDocument(
+                        Program.ControlManager.NewStringForm.String, d.FileName));
             }
             d.Dispose();
             return true;
@@ -170,6 +173,9 @@ namespace DORVINIX.UI
             if (result == DialogResult.OK)
             {
                 result = Program.ControlManager.NewStringForm.ShowDialog("New Excel Spreadsheet", "Spreadsheet Name:");
+                if (result == DialogResult.OK)
+                    Program.ControlManager.AddItem(Program.ActiveUserProfile.CreateDocument(
+                        Program.ControlManager.NewStringForm.String, d.FileName));
             }
             d.Dispose();
         }

@@ -6,6 +6,7 @@ using DORVINIX.Finance;
 using DORVINIX.Tasks;
 using DORVINIX.RealEstate;
 using DORVINIX.People;
+using DORVINIX.Documents;
 
 namespace DORVINIX.Xml
 {
@@ -59,6 +60,7 @@ namespace DORVINIX.Xml
 			XmlUtil.AddAttribute(fXmlDocument, profileElement, "PropertyIndex", profile.PropertyIndex.ToString());
 			XmlUtil.AddAttribute(fXmlDocument, profileElement, "ContactIndex", profile.ContactIndex.ToString());
 			XmlUtil.AddAttribute(fXmlDocument, profileElement, "TaskIndex", profile.TaskIndex.ToString());
+			XmlUtil.AddAttribute(fXmlDocument, profileElement, "DocumentIndex", profile.DocumentIndex.ToString());
 			XmlUtil.AddAttribute(fXmlDocument, profileElement, "OwnerID", profile.OwnerIndex.ToString());
 			// The basic data goes in as child elements of Profile, while the indexes are
 			// attributes; the loader reads only the attributes.
@@ -102,9 +104,16 @@ namespace DORVINIX.Xml
 
 					/* Documents */
 					{
-						// The Documents element is always written empty.
 						XmlElement documents = fXmlDocument.CreateElement("Documents");
 						fRootElement.AppendChild(documents);
+
+						foreach (Document document in profile.DocumentList.Items)
+						{
+							XmlElement element = fXmlDocument.CreateElement("Document");
+							document.InformationManager.ConfigureXmlElement(fXmlDocument, element);
+							XmlUtil.AddAttribute(fXmlDocument, element, "ProfileIndex", document.ProfileIndex.ToString());
+							documents.AppendChild(element);
+						}
 
 						/* Equations */
 						{

@@ -6,6 +6,7 @@ using DORVINIX.Core;
 using DORVINIX.People;
 using DORVINIX.RealEstate;
 using DORVINIX.Tasks;
+using DORVINIX.Documents;
 
 namespace DORVINIX.Xml
 {
@@ -76,10 +77,18 @@ namespace DORVINIX.Xml
 
 								returnValue.TaskList.Add(task);
 								break;
+							case "Document":
+								Document document = new Document(string.Empty, string.Empty);
+								document.ProfileIndex = int.Parse(reader.GetAttribute("ProfileIndex"));
+								document.InformationManager.LoadXml(reader, "Document");
+
+								returnValue.DocumentList.Add(document.ProfileIndex, document);
+								break;
 							case "Profile":
 								returnValue.PropertyIndex = int.Parse(reader.GetAttribute("PropertyIndex"));
 								returnValue.ContactIndex = int.Parse(reader.GetAttribute("ContactIndex"));
 								returnValue.TaskIndex = int.Parse(reader.GetAttribute("TaskIndex"));
+								returnValue.DocumentIndex = int.Parse(reader.GetAttribute("DocumentIndex"));
 								// The file stores this value under "OwnerID" while the property is
 								// OwnerIndex; the writer uses the same attribute name.
 								returnValue.OwnerIndex = int.Parse(reader.GetAttribute("OwnerID"));
