@@ -25,8 +25,8 @@ namespace DORVINIX.Documents
 		}
 
 		/// <summary>
-		/// Maps a column title to the text shown for a document. Any name without a case here,
-		/// "File" included, gives an empty string.
+		/// Maps a column title to the text shown for a document. Any name without a case here gives
+		/// an empty string.
 		/// </summary>
 		public override string GetItemData(string columnName, Document item)
 		{
@@ -36,6 +36,8 @@ namespace DORVINIX.Documents
 					return item.Name;
 				case "Date Created":
 					return item.DateCreated.ToShortDateString();
+				case "File":
+					return item.File;
 				case "Groups":
 					return item.GroupManager.ToString();
 				case "Document Type":
