@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DORVINIX;
 using DORVINIX.Controls;
+using DORVINIX.Controls.Navigation;
 using DORVINIX.Core;
+using DORVINIX.Documents;
 using DORVINIX.People;
 using Xunit;
 
@@ -143,6 +145,47 @@ namespace Tests
 
 			Assert.False(Directory.Exists(Path.Combine(fProgram.Folder, "Profiles/Unequal")));
 			Assert.Equal("Taken", fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; }));
+		}
+
+		[Fact]
+		public void KeepsTheWordAndExcelDocumentsOfTheNewDropDownAfterALogOutAndIn()
+		{
+			CreateProfile("Writer", "");
+			string folder = Path.Combine(Path.GetTempPath(), "writer" + Guid.NewGuid().ToString("N") + "/");
+			Directory.CreateDirectory(folder);
+			string[] items = { "New Word Document", "offer.doc", "Offer letter", "New Excel Spreadsheet", "costs.xls", "Rehab costs" };
+			for (int i = 0; i < items.Length; i += 3)
+			{
+				string item = items[i];
+				File.WriteAllText(folder + items[i + 1], "");
+				IAsyncResult started = fProgram.Begin(delegate
+				{
+					ToolStripDropDownButton newButton = (ToolStripDropDownButton)Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip.Items[0];
+					RunningProgram.Item(newButton.DropDown, item).PerformClick();
+				});
+				fProgram.AnswerFileDialog(folder + items[i + 1]);
+				fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", items[i + 2]);
+				fProgram.End(started);
+			}
+			fProgram.Do(delegate { Program.Logout(); });
+			fProgram.End(fProgram.LogIn("Writer", ""));
+
+			TreeNode documents = fProgram.Get(delegate { return Node(Program.ControlManager.ProfileNavigationTreeView, "Documents"); });
+			fProgram.Click(documents);
+			Assert.Equal("Offer letter Rehab costs", fProgram.Get(delegate
+			{
+				List<string> names = new List<string>();
+				foreach (TreeNode node in Node(documents.TreeView, "Documents", "Unspecified").Nodes)
+					names.Add(node.Text);
+				return string.Join(" ", names.ToArray());
+			}));
+			Assert.Equal(folder + "offer.doc Word Document " + folder + "costs.xls Excel Spreadsheet ", fProgram.Get(delegate
+			{
+				string rows = string.Empty;
+				foreach (DataGridViewRow row in ((GroupTreeNode<Document>)documents).DataGridControl.DataGridView.Rows)
+					rows += row.Cells["File"].Value + " " + row.Cells["Document Type"].Value + " ";
+				return rows;
+			}));
 		}
 
 		[Fact]
