@@ -6,7 +6,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DORVINIX;
 using DORVINIX.Controls;
+using DORVINIX.Controls.Navigation;
 using DORVINIX.Core;
+using DORVINIX.Documents;
 using DORVINIX.People;
 using Xunit;
 
@@ -167,32 +169,118 @@ namespace Tests
 		}
 
 		[Fact]
-		public void KeepsEveryErrorReportInErrorReportsXml()
+		public void KeepsTheWordAndExcelDocumentsOfTheNewDropDownAfterALogOutAndIn()
+		{
+			CreateProfile("Writer", "");
+			string folder = Path.Combine(Path.GetTempPath(), "writer" + Guid.NewGuid().ToString("N") + "/");
+			Directory.CreateDirectory(folder);
+			string[] items = { "New Word Document", "offer.doc", "Offer letter", "New Excel Spreadsheet", "costs.xls", "Rehab costs" };
+			for (int i = 0; i < items.Length; i += 3)
+			{
+				string item = items[i];
+				File.WriteAllText(folder + items[i + 1], "");
+				IAsyncResult started = fProgram.Begin(delegate
+				{
+					ToolStripDropDownButton newButton = (ToolStripDropDownButton)Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip.Items[0];
+					RunningProgram.Item(newButton.DropDown, item).PerformClick();
+				});
+				fProgram.AnswerFileDialog(folder + items[i + 1]);
+				fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", items[i + 2]);
+				fProgram.End(started);
+			}
+			fProgram.Do(delegate { Program.Logout(); });
+			fProgram.End(fProgram.LogIn("Writer", ""));
+
+			TreeNode documents = fProgram.Get(delegate { return Node(Program.ControlManager.ProfileNavigationTreeView, "Documents"); });
+			fProgram.Click(documents);
+			Assert.Equal("Offer letter Rehab costs", fProgram.Get(delegate
+			{
+				List<string> names = new List<string>();
+				foreach (TreeNode node in Node(documents.TreeView, "Documents", "Unspecified").Nodes)
+					names.Add(node.Text);
+				return string.Join(" ", names.ToArray());
+			}));
+			Assert.Equal(folder + "offer.doc Word Document " + folder + "costs.xls Excel Spreadsheet ", fProgram.Get(delegate
+			{
+				string rows = string.Empty;
+				foreach (DataGridViewRow row in ((GroupTreeNode<Document>)documents).DataGridControl.DataGridView.Rows)
+					rows += row.Cells["File"].Value + " " + row.Cells["Document Type"].Value + " ";
+				return rows;
+			}));
+		}
+
+		[Fact]
+		public void LoadsAProfileFileThatLogsInWithItsPasswordAndShowsItsContacts()
+		{
+			CreateProfile("Traveler", "trip");
+			AddContact("Ann", "Mover");
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewProperty(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "4 Dock Rd");
+			fProgram.End(started);
+			// The log-out closes the property, which writes its file into the Properties folder.
+			fProgram.Do(delegate
+			{
+				Program.ActiveUserProfile.OpenProperty(Program.ActiveUserProfile.PropertyList[0]);
+				Program.Logout();
+			});
+			// The file, renamed, stands for a profile this program does not hold yet.
+			string from = Path.Combine(fProgram.Folder, "Profiles/Traveler/");
+			string to = Path.Combine(Path.GetTempPath(), "traveler" + Guid.NewGuid().ToString("N") + "/");
+			Directory.CreateDirectory(to + "Properties");
+			File.Copy(from + "Properties/0.xml", to + "Properties/0.xml");
+			File.WriteAllText(to + "Traveler.xml", File.ReadAllText(from + "Traveler.xml").Replace("<Name>Traveler</Name>", "<Name>Visitor</Name>"));
+
+			foreach (string message in new string[] { null, "A profile named 'Visitor' already exists." })
+			{
+				started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Profile").PerformClick(); });
+				fProgram.AnswerFileDialog(to + "Traveler.xml");
+				if (message != null)
+					Assert.Equal(message, fProgram.AnswerMessage(DialogResult.OK));
+				fProgram.End(started);
+			}
+			started = fProgram.LogIn("Visitor", "wrong");
+			Assert.Equal("Invalid password", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+			fProgram.End(fProgram.LogIn("Visitor", "trip"));
+
+			UserProfile profile = fProgram.Get(delegate { return Program.ActiveUserProfile; });
+			Assert.Equal("Visitor", profile.BasicData.ProfileName);
+			Assert.Equal("Mover", profile.ContactList[1].LastName);
+			Assert.NotNull(fProgram.Get(delegate { return RunningProgram.FindByTag(Program.ControlManager.ProfileNavigationTreeView.Nodes, profile.ContactList[1]); }));
+			Assert.True(File.Exists(Path.Combine(fProgram.Folder, "Profiles/Visitor/Properties/0.xml")));
+		}
+
+		[Fact]
+		public void KeepsTheReportOfACrashInAClickHandlerAndEndsSavingTheProfile()
 		{
 			string file = Path.Combine(fProgram.Folder, "ErrorReports.xml");
-			File.Delete(file);
-			foreach (string message in new string[] { "first failure", "second failure" })
-			{
-				DORVINIX.ErrorReporting.XmlErrorReporter reporter = new DORVINIX.ErrorReporting.XmlErrorReporter();
-				reporter.OpenErrorReports();
-				try
-				{
-					throw new InvalidOperationException(message);
-				}
-				catch (Exception e)
-				{
-					reporter.AddErrorReport(e);
-				}
-				reporter.SaveErrorReports();
-			}
+			File.WriteAllText(file, "<ErrorReports><ErrorReport Date=\"2020-01-01T00:00:00\"><Exception>earlier failure</Exception></ErrorReport></ErrorReports>");
+			fProgram.LogIn();
+			IAsyncResult started = fProgram.Begin(delegate { Program.UIManager.NewTask(); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Unsaved task");
+			fProgram.End(started);
+			string profile = fProgram.Get(delegate { return Program.ActiveUserProfile.BasicData.ProfileName; });
 
+			fProgram.Begin(delegate { Program.CreateNewProfile(); });
+			Form form = fProgram.Dialog("NewProfileForm");
+			fProgram.Do(delegate
+			{
+				RunningProgram.Control(form, "fNameBox").Text = "x/y";
+				RunningProgram.PostClick(RunningProgram.Control(form, "fOkButton"));
+			});
+			Assert.Contains("needs to shut down", fProgram.AnswerMessage(DialogResult.OK));
+			RunningProgram.WaitUntil(delegate { return fProgram.Ended; });
+			string saved = File.ReadAllText(Path.Combine(fProgram.Folder, "Profiles/" + profile + "/" + profile + ".xml"));
+			fProgram.Start();
+
+			Assert.Contains("Unsaved task", saved);
 			XmlDocument doc = new XmlDocument();
 			doc.Load(file);
 			XmlNodeList reports = doc.DocumentElement.SelectNodes("ErrorReport");
 			Assert.Equal(2, reports.Count);
-			Assert.Contains("first failure", reports[0].SelectSingleNode("Exception").InnerText);
-			Assert.Contains("KeepsEveryErrorReportInErrorReportsXml", reports[0].SelectSingleNode("StackTrace").InnerText);
-			Assert.Contains("second failure", reports[1].SelectSingleNode("Exception").InnerText);
+			Assert.Equal("earlier failure", reports[0].SelectSingleNode("Exception").InnerText);
+			Assert.Contains("Profiles/x/y/x/y.xml", reports[1].SelectSingleNode("Exception").InnerText);
+			Assert.Contains("NewProfileForm.CreateProfile", reports[1].SelectSingleNode("StackTrace").InnerText);
 		}
 
 		/// <summary>

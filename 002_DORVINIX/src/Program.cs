@@ -7,6 +7,7 @@ using System.Media;
 
 using Galvevex.Scripting;
 using System.IO;
+using System.Xml;
 
 using DORVINIX.Core;
 using DORVINIX.Finance;
@@ -119,6 +120,20 @@ namespace DORVINIX
             MainForm.ShowWelcomeScreen(fExecution.RegisteredProfiles);
 	        
 	        #if !DEBUG
+	        // An exception in an event handler never leaves Application.Run, so it is reported
+	        // here as in the catch below, and the program ends. Under Mono the loop of an open
+	        // dialog would take the quit that Application.Exit posts, so the dialogs are closed
+	        // first, which ends their loops, and Application.Exit runs once they have ended.
+	        Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+	        {
+	            ReportFatalError(e.Exception);
+	            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+	            {
+	                if (Application.OpenForms[i].Modal)
+	                    Application.OpenForms[i].Close();
+	            }
+	            MainForm.BeginInvoke(new MethodInvoker(Application.Exit));
+	        };
 	        try
 	        {        
 	        #endif
@@ -129,12 +144,7 @@ namespace DORVINIX
 	        }
 	        catch (Exception e)
 	        {
-	            XmlErrorReporter report = new XmlErrorReporter();
-	            report.OpenErrorReports();
-	            report.AddErrorReport(e);
-	            report.SaveErrorReports();
-	            
-	            MessageBox.Show("DORVINIX has encountered an error and needs to shut down.  A report of this error has been saved\nand the problem will be corrected in the next patch released.\nBluepeak Software apologizes for any inconvenience.\n\nSend questions and comments to feedback@bluepeak.example.", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+	            ReportFatalError(e);
 	        }
 	        finally
 	        {
@@ -142,6 +152,16 @@ namespace DORVINIX
 	               ActiveUserProfile.Save();
 	        }
 	        #endif
+	    }
+	    
+	    private static void ReportFatalError(Exception e)
+	    {
+	        XmlErrorReporter report = new XmlErrorReporter();
+	        report.OpenErrorReports();
+	        report.AddErrorReport(e);
+	        report.SaveErrorReports();
+	        
+	        MessageBox.Show("DORVINIX has encountered an error and needs to shut down.  A report of this error has been saved\nand the problem will be corrected in the next patch released.\nBluepeak Software apologizes for any inconvenience.\n\nSend questions and comments to feedback@bluepeak.example.", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 	    }
         
 	    /// <summary>
@@ -275,6 +295,38 @@ namespace DORVINIX
 		{
 		    DORVINIX.Controls.NewProfileForm newProfileForm = new DORVINIX.Controls.NewProfileForm();
 		    newProfileForm.ShowDialog();
+		}
+		
+		/// <summary>
+		/// Registers the profile of a profile file the program wrote and lists it on the welcome
+		/// screen: the file's "Profile" element gives the profile data, and the file, with the
+		/// Properties folder beside it, is copied into the profile's folder. A taken name is refused.
+		/// </summary>
+		public static void LoadProfile(string file)
+		{
+		    XmlDocument doc = new XmlDocument();
+		    doc.Load(file);
+		    BasicProfileData data = new BasicProfileData();
+		    // The fields write their values into the data, as when Execution reads Initialization.xml.
+		    foreach (InformationField field in data.InformationManager.Groups["Profile"].InformationFields)
+		        field.StringValue = doc.DocumentElement["Profile"][field.Name].InnerText;
+		    
+		    if (DORVINIX.Controls.NewProfileForm.RefuseTakenName(data.ProfileName, "Load Profile"))
+		        return;
+		    
+		    string folder = FileManager.ProfilesPath + data.ProfileName + "\\";
+		    Directory.CreateDirectory(folder);
+		    File.Copy(file, folder + data.ProfileName + ".xml");
+		    string properties = Path.Combine(Path.GetDirectoryName(file), "Properties");
+		    if (Directory.Exists(properties))
+		    {
+		        Directory.CreateDirectory(folder + "Properties");
+		        foreach (string propertyFile in Directory.GetFiles(properties))
+		            File.Copy(propertyFile, folder + "Properties\\" + Path.GetFileName(propertyFile));
+		    }
+		    
+		    fExecution.Save(data);
+		    MainForm.AddWelcomeProfile(data);
 		}
 		
 		public static void ShowProgress(string title, string message, int progress)
