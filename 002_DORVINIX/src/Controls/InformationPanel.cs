@@ -104,8 +104,12 @@ namespace DORVINIX.Controls
 			// manager.
 			dgv.Tag = group.Name;
 			dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dataGridView1_RowPostPaint);
-			dgv.RowHeaderMouseClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
+			// Mono never raises RowHeaderMouseClick (nor a cell event for a row header), so a
+			// click on a row header is found where the mouse button is released.
+			dgv.MouseUp += delegate(object sender, MouseEventArgs e)
 			{
+				if (dgv.HitTest(e.X, e.Y).Type != DataGridViewHitTestType.RowHeader)
+					return;
 				Program.UIManager.DataGridViewRowUIObject.DataGridView = dgv;
 				Program.UIManager.ActiveObject = Program.UIManager.DataGridViewRowUIObject;
 			};
