@@ -267,6 +267,8 @@ namespace DORVINIX.Controls
 					fInformationManager.Groups[(string)manipulated.Tag].Add(f);
 				}
 			}
+			// A row the user added is tagged with its field, as the rows of AddPage are.
+			manipulated.Rows[e.RowIndex].Tag = f;
 
 			//Update Information Field
 			if (e.ColumnIndex == 0)
