@@ -223,8 +223,8 @@ namespace DORVINIX.Controls
 
 		#region
 		/// <summary>
-		/// Writes a cell edit back to the field: it finds the field by name, then by equal value,
-		/// and otherwise adds a blank field to the group.
+		/// Writes a cell edit back to the field: the row's own field, else it finds the field by
+		/// name, then by equal value, and otherwise adds a blank field to the group.
 		/// </summary>
 		private void dgv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
@@ -246,7 +246,7 @@ namespace DORVINIX.Controls
 				key = (string)manipulated.Rows[e.RowIndex].Cells[0].Value;
 
 			//Get Manipulated Row's Data
-			InformationField f = fInformationManager.Groups[(string)manipulated.Tag][key];
+			InformationField f = (InformationField)manipulated.Rows[e.RowIndex].Tag ?? fInformationManager.Groups[(string)manipulated.Tag][key];
 
 			//Configure Information Field, Utilizing Value Matchup
 			if (f == null)
