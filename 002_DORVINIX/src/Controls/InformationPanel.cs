@@ -301,9 +301,9 @@ namespace DORVINIX.Controls
 				{
 					f.StringValue = val;
 					// Cleared before the write-back so the cell change it raises is not treated as
-					// a user edit.
+					// a user edit. The cell gets the value as text, as GetValueCell gives it.
 					fIsUserEditing = false;
-					manipulated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = f.Value;
+					manipulated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = f.StringValue;
 					Program.ControlManager.ActiveNavigationTree.RefreshData(f);
 				}
 				else
