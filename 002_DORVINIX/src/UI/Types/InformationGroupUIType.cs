@@ -14,12 +14,12 @@ namespace DORVINIX.UI.Types
         public InformationGroupUIType(Clipboard storage)
             : base(storage)
         {
-            // These flags set which menu and toolbar commands are enabled; they cover only delete,
-            // cut and copy, and cut and copy still throw.
+            // These flags set which menu and toolbar commands are enabled; only delete is, since
+            // the other commands throw.
             fFileMenuOptions.PrintEnabled = false;
 
-            fEditMenuOptions.CopyEnabled = true;
-            fEditMenuOptions.CutEnabled = true;
+            fEditMenuOptions.CopyEnabled = false;
+            fEditMenuOptions.CutEnabled = false;
             fEditMenuOptions.DeleteEnabled = true;
             fEditMenuOptions.FindEnabled = false;
             fEditMenuOptions.PasteEnabled = false;

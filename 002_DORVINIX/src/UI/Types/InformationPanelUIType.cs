@@ -12,6 +12,8 @@ namespace DORVINIX.UI.Types
     {
         public InformationPanelUIType(Clipboard storage) : base(storage)
         {
+            fEditMenuOptions.CutEnabled = false;
+            fEditMenuOptions.CopyEnabled = false;
             fEditMenuOptions.DeleteEnabled = true;
             fEditMenuOptions.SelectAllEnabled = true;
         }
