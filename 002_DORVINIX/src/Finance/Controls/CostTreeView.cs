@@ -99,6 +99,9 @@ namespace DORVINIX.Finance.Controls
             {
                 // Each assignment rebuilds the tree from scratch and drops the old nodes.
                 this.Nodes.Clear();
+                // Mono keeps the selected node of a cleared tree, so the selection is dropped too
+                // and the Costs node selects the new root when it is shown.
+                this.SelectedNode = null;
 
                 CostTreeGroupNode node = new CostTreeGroupNode(this, new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Regular),
                     this.CreateGraphics(), 24);
