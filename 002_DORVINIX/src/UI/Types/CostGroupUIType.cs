@@ -43,8 +43,8 @@ namespace DORVINIX.UI.Types
 
         public override void Cut()
         {
-            fActiveObject.Parent.Remove(fActiveObject);
             fClipboard.Cut(fActiveObject);
+            fActiveObject.Parent.Remove(fActiveObject);
             Program.UIManager.EditMenuOptions.PasteEnabled = true;
         }
 

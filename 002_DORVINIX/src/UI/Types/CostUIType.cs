@@ -44,9 +44,10 @@ namespace DORVINIX.UI.Types
         public override void Cut()
         {
             // Cut detaches the original cost from its parent and stores that same object, not a
-            // copy.
-            fActiveObject.Parent.Remove(fActiveObject);
+            // copy. It is stored first: detaching moves the tree's selection, and the group then
+            // selected offers Paste by what the clipboard holds.
             fClipboard.Cut(fActiveObject);
+            fActiveObject.Parent.Remove(fActiveObject);
         }
 
         public override void Copy()
