@@ -45,7 +45,7 @@ namespace DORVINIX.UI.Types
         {
             fClipboard.Cut(fActiveObject);
             fActiveObject.Parent.Remove(fActiveObject);
-            Program.UIManager.EditMenuOptions.PasteEnabled = true;
+            // The removal selects another node, whose own UI type decides whether Paste is offered.
         }
 
         public override void Copy()
