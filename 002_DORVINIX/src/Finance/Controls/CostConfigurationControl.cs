@@ -68,6 +68,8 @@ namespace DORVINIX.Finance.Controls
 				Program.CostManager.CancelEdit();
 				fAmountPanel.Visible = true;
 				Edit( false );
+				// The Edit menu leaves the hidden boxes for the selected cost or group.
+				Program.UIManager.ActiveObject = (DORVINIX.UI.IUIObject)fSelectedObject;
 			};
 			// Restores the children panel that SetEditExistingGroup hid.
 			Program.CostManager.CostGroupEditCancelled += delegate( object cg, EventArgs e )
@@ -263,6 +265,8 @@ namespace DORVINIX.Finance.Controls
 			fDescriptionLabel.Text = fSelectedObject.Description;
 			fChildrenPanel.Visible = false;
 			fEditButtonPanel.Visible = false;
+			// A saved edit gives the Edit menu back to the selected cost or group, too.
+			Program.UIManager.ActiveObject = (DORVINIX.UI.IUIObject)fSelectedObject;
 		}
 
 		private void SetIdleGroup()
@@ -286,6 +290,7 @@ namespace DORVINIX.Finance.Controls
 			fChildrenPanel.Visible = true;
 			fChildrenLabel.Text = ChildrenString( ((CostGroup)fSelectedObject).GroupCount, ((CostGroup)fSelectedObject).CostCount );
 			fEditButtonPanel.Visible = false;
+			Program.UIManager.ActiveObject = (DORVINIX.UI.IUIObject)fSelectedObject;
 		}
 
 		private void SetEditExistingCost()
