@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -135,6 +136,82 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ReopenedPropertyShowsItsNewCostRootSelected()
+		{
+			Start();
+			Property p = NewProperty("6 Reopen Rd");
+			Open("6 Reopen Rd");
+			fProgram.Click(Node("Costs"));
+			AddCost("Add Cost", null, "Fee", "10");
+			Select(fProgram.Get(delegate { return p.CostProfile[0]; }));
+			Close();
+
+			Open("6 Reopen Rd");
+			fProgram.Click(Node("Costs"));
+			// Mono kept the closed property's cost selected, so it was shown and edited instead.
+			Assert.Same(fProgram.Get(delegate { return p.CostProfile; }), fProgram.Get(delegate { return CostControl().CostTreeView.SelectedNode.Tag; }));
+			Close();
+		}
+
+		[Fact]
+		public void CostCutPasteAndEditorKeepTheEditMenuOnTheSelectedItem()
+		{
+			Start();
+			Property p = NewProperty("8 Cut Ct");
+			Open("8 Cut Ct");
+			fProgram.Click(Node("Costs"));
+			CostGroup root = fProgram.Get(delegate { return p.CostProfile; });
+			AddCost("Add Group", null, "Repairs", null);
+			CostGroup repairs = fProgram.Get(delegate { return root.CostGroups[0]; });
+			AddCost("Add Cost", repairs, "Roof", "100");
+			AddCost("Add Group", root, "Labor", null);
+			CostGroup labor = fProgram.Get(delegate { return root.CostGroups[1]; });
+
+			// Removing the cut cost selects the next node, Labor, which offers Paste.
+			Select(fProgram.Get(delegate { return repairs[0]; }));
+			Edit("Cut");
+			Edit("Paste");
+			Assert.Equal("$100.00 $0.00 $100.00", Totals(root, repairs, labor));
+
+			// Removing the cut group selects the next node, a cost, where Paste would throw.
+			AddCost("Add Cost", root, "Fee", "10");
+			Select(labor);
+			Edit("Cut");
+			Assert.False(fProgram.Get(delegate { return RunningProgram.MenuItem("Edit", "Paste").Enabled; }));
+			Select(root);
+			Edit("Paste");
+			CostGroup pasted = fProgram.Get(delegate { return root.CostGroups[1]; });
+			Assert.Equal("$110.00 $100.00", Totals(root, pasted));
+			// Removing a cut group that a group follows selects that group, which offers Paste.
+			Select(repairs);
+			Edit("Cut");
+			Edit("Paste");
+			Assert.Equal("Repairs", fProgram.Get(delegate { return pasted.CostGroups[0].Name; }));
+
+			// Save and Cancel of the editor give the Edit menu back from the name box to the cost.
+			Cost fee = fProgram.Get(delegate { return root[0]; });
+			foreach (string button in new string[] { "fSaveButton", "fCancelButton" })
+			{
+				Select(fee);
+				fProgram.Do(delegate
+				{
+					RunningProgram.Item(Program.MainForm, "  Edit  ").PerformClick();
+					Control name = RunningProgram.Control(CostControl(), "fNameBox");
+					RunningProgram.Press(name, name.ClientRectangle, 1);
+					Assert.True(RunningProgram.MenuItem("Edit", "Select All").Enabled, "the name box is not the Edit menu's target");
+					// A click on the button takes the focus from the name box, then presses it.
+					Button press = (Button)RunningProgram.Control(CostControl(), button);
+					press.Focus();
+					press.PerformClick();
+				});
+				IAsyncResult started = fProgram.Begin(delegate { Edit("Delete"); });
+				Assert.Contains("delete the Cost 'Fee'", fProgram.AnswerMessage(DialogResult.No));
+				fProgram.End(started);
+			}
+			Close();
+		}
+
+		[Fact]
 		public void EditCommandsWorkOnAnInformationCell()
 		{
 			Start();
@@ -151,6 +228,26 @@ namespace Tests
 			Assert.Equal("5 Copy Ct", fProgram.Get(delegate { return p.Address.State; }));
 			Edit("Delete");
 			Assert.Equal("", fProgram.Get(delegate { return p.Address.State; }));
+		}
+
+		[Fact]
+		public void InformationFieldsAreRenamedShownAndDeletedByTheirRows()
+		{
+			Start();
+			Property p = NewProperty("4 Row Rd");
+			InformationManager info = fProgram.Get(delegate { return p.InformationManager; });
+			// Basement's value is empty, as House Code's is: the row's own field takes the name.
+			TypeInto("Structure", "Basement", 0, "Cellar");
+			Assert.Equal("House Code,Square Footage,Bedrooms,Bathrooms,Cellar", FieldNames(info, "Structure"));
+
+			TypeInto("Basic", "Groups", "Area\\North,Lake");
+			Assert.Equal(fProgram.Get(delegate { return info.Groups["Basic"]["Groups"].StringValue; }), fProgram.Get(delegate { return ValueCell("Basic", "Groups").Value; }));
+
+			DeleteRow("Location", "Zip Code");
+			TypeInto("Location", null, 0, "Lot");
+			Assert.Equal("Street Address,City,State,School District,Lot", FieldNames(info, "Location"));
+			DeleteRow("Location", "Lot");
+			Assert.Equal("Street Address,City,State,School District", FieldNames(info, "Location"));
 		}
 
 		[Fact]
@@ -336,13 +433,17 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Presses the item of the main Edit menu, which must be enabled.
+		/// Presses the item of the main Edit menu, which must be enabled, on the UI thread (a cut
+		/// or paste on another thread could hang the cost tree while it was painted).
 		/// </summary>
-		private static void Edit(string item)
+		private void Edit(string item)
 		{
-			ToolStripItem command = RunningProgram.MenuItem("Edit", item);
-			Assert.True(command.Enabled, item + " is disabled");
-			command.PerformClick();
+			fProgram.Do(delegate
+			{
+				ToolStripItem command = RunningProgram.MenuItem("Edit", item);
+				Assert.True(command.Enabled, item + " is disabled");
+				command.PerformClick();
+			});
 		}
 
 		/// <summary>
@@ -350,9 +451,18 @@ namespace Tests
 		/// </summary>
 		private void TypeInto(string group, string field, string text)
 		{
+			TypeInto(group, field, 1, text);
+		}
+
+		/// <summary>
+		/// Types the text into the cell of the column in the field's row (the new row for a null
+		/// field) and ends the edit.
+		/// </summary>
+		private void TypeInto(string group, string field, int column, string text)
+		{
 			fProgram.Do(delegate
 			{
-				DataGridViewCell cell = ValueCell(group, field);
+				DataGridViewCell cell = ValueCell(group, field).OwningRow.Cells[column];
 				cell.DataGridView.CurrentCell = cell;
 				cell.DataGridView.BeginEdit(true);
 				cell.DataGridView.EditingControl.Text = text;
@@ -371,7 +481,8 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The value cell of the field, on its group's tab of the information panel, which is selected.
+		/// The value cell of the field (of the new row for a null field), on its group's tab of the
+		/// information panel, which is selected.
 		/// </summary>
 		private static DataGridViewCell ValueCell(string group, string field)
 		{
@@ -379,9 +490,40 @@ namespace Tests
 			TabControl tabs = (TabControl)panel.Controls[0];
 			tabs.SelectedTab = tabs.TabPages[group];
 			foreach (DataGridViewRow row in panel.ActiveDataGridView.Rows)
-				if (field.Equals(row.Cells[0].Value))
+				if (Equals(field, row.Cells[0].Value))
 					return row.Cells[1];
 			return null;
+		}
+
+		/// <summary>
+		/// Clicks the row header of the field's row and deletes the row with Edit > Delete, which
+		/// must ask for the field.
+		/// </summary>
+		private void DeleteRow(string group, string field)
+		{
+			fProgram.Do(delegate
+			{
+				DataGridViewCell cell = ValueCell(group, field);
+				Rectangle row = cell.DataGridView.GetRowDisplayRectangle(cell.RowIndex, false);
+				RunningProgram.Press(cell.DataGridView, new Rectangle(row.X, row.Y, cell.DataGridView.RowHeadersWidth, row.Height), 1);
+			});
+			IAsyncResult started = fProgram.Begin(delegate { Edit("Delete"); });
+			Assert.Contains("delete the selected field?", fProgram.AnswerMessage(DialogResult.Yes));
+			fProgram.End(started);
+		}
+
+		/// <summary>
+		/// The names of the group's fields, in order.
+		/// </summary>
+		private string FieldNames(InformationManager info, string group)
+		{
+			return fProgram.Get(delegate
+			{
+				List<string> names = new List<string>();
+				foreach (InformationField field in info.Groups[group].InformationFields)
+					names.Add(field.Name);
+				return string.Join(",", names.ToArray());
+			});
 		}
 
 		/// <summary>
