@@ -104,8 +104,12 @@ namespace DORVINIX.Controls
 			// manager.
 			dgv.Tag = group.Name;
 			dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dataGridView1_RowPostPaint);
-			dgv.RowHeaderMouseClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
+			// Mono never raises RowHeaderMouseClick (nor a cell event for a row header), so a
+			// click on a row header is found where the mouse button is released.
+			dgv.MouseUp += delegate(object sender, MouseEventArgs e)
 			{
+				if (dgv.HitTest(e.X, e.Y).Type != DataGridViewHitTestType.RowHeader)
+					return;
 				Program.UIManager.DataGridViewRowUIObject.DataGridView = dgv;
 				Program.UIManager.ActiveObject = Program.UIManager.DataGridViewRowUIObject;
 			};
@@ -219,8 +223,8 @@ namespace DORVINIX.Controls
 
 		#region
 		/// <summary>
-		/// Writes a cell edit back to the field: it finds the field by name, then by equal value,
-		/// and otherwise adds a blank field to the group.
+		/// Writes a cell edit back to the field: the row's own field, else it finds the field by
+		/// name, then by equal value, and otherwise adds a blank field to the group.
 		/// </summary>
 		private void dgv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
@@ -242,7 +246,7 @@ namespace DORVINIX.Controls
 				key = (string)manipulated.Rows[e.RowIndex].Cells[0].Value;
 
 			//Get Manipulated Row's Data
-			InformationField f = fInformationManager.Groups[(string)manipulated.Tag][key];
+			InformationField f = (InformationField)manipulated.Rows[e.RowIndex].Tag ?? fInformationManager.Groups[(string)manipulated.Tag][key];
 
 			//Configure Information Field, Utilizing Value Matchup
 			if (f == null)
@@ -263,6 +267,8 @@ namespace DORVINIX.Controls
 					fInformationManager.Groups[(string)manipulated.Tag].Add(f);
 				}
 			}
+			// A row the user added is tagged with its field, as the rows of AddPage are.
+			manipulated.Rows[e.RowIndex].Tag = f;
 
 			//Update Information Field
 			if (e.ColumnIndex == 0)
@@ -295,9 +301,9 @@ namespace DORVINIX.Controls
 				{
 					f.StringValue = val;
 					// Cleared before the write-back so the cell change it raises is not treated as
-					// a user edit.
+					// a user edit. The cell gets the value as text, as GetValueCell gives it.
 					fIsUserEditing = false;
-					manipulated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = f.Value;
+					manipulated.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = f.StringValue;
 					Program.ControlManager.ActiveNavigationTree.RefreshData(f);
 				}
 				else

@@ -43,9 +43,9 @@ namespace DORVINIX.UI.Types
 
         public override void Cut()
         {
-            fActiveObject.Parent.Remove(fActiveObject);
             fClipboard.Cut(fActiveObject);
-            Program.UIManager.EditMenuOptions.PasteEnabled = true;
+            fActiveObject.Parent.Remove(fActiveObject);
+            // The removal selects another node, whose own UI type decides whether Paste is offered.
         }
 
         public override void Copy()
