@@ -88,7 +88,9 @@ namespace DORVINIX.Xml
 								returnValue.PropertyIndex = int.Parse(reader.GetAttribute("PropertyIndex"));
 								returnValue.ContactIndex = int.Parse(reader.GetAttribute("ContactIndex"));
 								returnValue.TaskIndex = int.Parse(reader.GetAttribute("TaskIndex"));
-								returnValue.DocumentIndex = int.Parse(reader.GetAttribute("DocumentIndex"));
+								// A file written before documents were kept has no DocumentIndex and no
+								// documents, so its count starts at 0.
+								returnValue.DocumentIndex = int.Parse(reader.GetAttribute("DocumentIndex") ?? "0");
 								// The file stores this value under "OwnerID" while the property is
 								// OwnerIndex; the writer uses the same attribute name.
 								returnValue.OwnerIndex = int.Parse(reader.GetAttribute("OwnerID"));
