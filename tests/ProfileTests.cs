@@ -223,12 +223,13 @@ namespace Tests
 				Program.ActiveUserProfile.OpenProperty(Program.ActiveUserProfile.PropertyList[0]);
 				Program.Logout();
 			});
-			// The file, renamed, stands for a profile this program does not hold yet.
+			// The file, renamed, stands for a profile this program does not hold yet, written before
+			// documents were kept (no DocumentIndex).
 			string from = Path.Combine(fProgram.Folder, "Profiles/Traveler/");
 			string to = Path.Combine(Path.GetTempPath(), "traveler" + Guid.NewGuid().ToString("N") + "/");
 			Directory.CreateDirectory(to + "Properties");
 			File.Copy(from + "Properties/0.xml", to + "Properties/0.xml");
-			File.WriteAllText(to + "Traveler.xml", File.ReadAllText(from + "Traveler.xml").Replace("<Name>Traveler</Name>", "<Name>Visitor</Name>"));
+			File.WriteAllText(to + "Traveler.xml", File.ReadAllText(from + "Traveler.xml").Replace("<Name>Traveler</Name>", "<Name>Visitor</Name>").Replace(" DocumentIndex=\"0\"", ""));
 
 			foreach (string message in new string[] { null, "A profile named 'Visitor' already exists." })
 			{
