@@ -277,6 +277,74 @@ namespace DORVINIX.Controls
         }
 
         /// <summary>
+        /// Asks the header text, then the printer and copies, and prints on that printer the
+        /// header text, the header row and one line per row, in equal columns.
+        /// </summary>
+        public void PrintRows (List<string> headers, List<List<string>> rows)
+        {
+            DialogResult result = fNewStringForm.ShowDialog ("Document Header Text", "Header Text:");
+            if (result == DialogResult.OK)
+            {
+                string headerText = fNewStringForm.String;
+                int copies;
+                string printerName;
+                result = ShowPrintDialog ("Print...", out printerName, out copies);
+                if (result == DialogResult.OK)
+                {
+                    fPrintDocument.PrinterSettings.PrinterName = printerName;
+                    fPrintDocument.PrinterSettings.Copies = (short)copies;
+                    // Each page starts with the header text and the header row, then takes the
+                    // rows that fit below them.
+                    int next = 0;
+                    PrintPageEventHandler printPage = delegate (object sender, PrintPageEventArgs e)
+                    {
+                        // The page is drawn in points, the page unit in which Mono puts text where
+                        // it puts the margins; the margins are in hundredths of an inch.
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        RectangleF margins = new RectangleF (e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f,
+                            e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+                        Font font = SystemFonts.DefaultFont;
+                        float lineHeight = font.GetHeight (e.Graphics);
+                        float y = margins.Top;
+                        e.Graphics.DrawString (headerText, font, Brushes.Black, margins.Left, y);
+                        y += 2 * lineHeight;
+                        PrintRow (e.Graphics, margins, headers, y, font);
+                        y += lineHeight;
+                        for (; next < rows.Count && y + lineHeight <= margins.Bottom; next++)
+                        {
+                            PrintRow (e.Graphics, margins, rows[next], y, font);
+                            y += lineHeight;
+                        }
+                        e.HasMorePages = next < rows.Count;
+                    };
+                    fPrintDocument.PrintPage += printPage;
+                    try
+                    {
+                        fPrintDocument.Print ();
+                    }
+                    finally
+                    {
+                        fPrintDocument.PrintPage -= printPage;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Prints the cells one line high in equal columns across the margins, each cut at its
+        /// column's edge.
+        /// </summary>
+        private static void PrintRow (Graphics graphics, RectangleF margins, List<string> cells, float y, Font font)
+        {
+            float width = margins.Width / cells.Count;
+            for (int i = 0; i < cells.Count; i++)
+            {
+                RectangleF cell = new RectangleF (margins.Left + i * width, y, width, font.GetHeight (graphics));
+                graphics.DrawString (cells[i], font, Brushes.Black, cell);
+            }
+        }
+
+        /// <summary>
         /// Shows the property tree on the left and its information panel on the right. The property
         /// tree becomes the active tree, so later AddItem navigation happens there.
         /// </summary>

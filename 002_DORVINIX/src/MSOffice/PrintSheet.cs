@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using DORVINIX.Core;
 
@@ -77,67 +75,7 @@ namespace DORVINIX.MSOffice
                     }
                     values.Add(rowValues);
                 }
-                result = Program.ControlManager.NewStringForm.ShowDialog("Document Header Text", "Header Text:");
-                if (result == DialogResult.OK)
-                {
-                    string headerText = Program.ControlManager.NewStringForm.String;
-                    int copies;
-                    string printerName;
-                    result = Program.ControlManager.ShowPrintDialog("Print...", out printerName, out copies);
-                    if (result == DialogResult.OK)
-                    {
-                        PrintDocument document = Program.ControlManager.PrintDocument;
-                        document.PrinterSettings.PrinterName = printerName;
-                        document.PrinterSettings.Copies = (short)copies;
-                        // Each page starts with the header text and the header row, then takes
-                        // the rows that fit below them.
-                        int next = 0;
-                        PrintPageEventHandler printPage = delegate(object sender, PrintPageEventArgs e)
-                        {
-                            // The page is drawn in points, the page unit in which Mono puts text
-                            // where it puts the margins; the margins are in hundredths of an inch.
-                            e.Graphics.PageUnit = GraphicsUnit.Point;
-                            RectangleF margins = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f,
-                                e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
-                            Font font = SystemFonts.DefaultFont;
-                            float lineHeight = font.GetHeight(e.Graphics);
-                            float y = margins.Top;
-                            e.Graphics.DrawString(headerText, font, Brushes.Black, margins.Left, y);
-                            y += 2 * lineHeight;
-                            PrintRow(e.Graphics, margins, headers, y, font);
-                            y += lineHeight;
-                            for (; next < values.Count && y + lineHeight <= margins.Bottom; next++)
-                            {
-                                PrintRow(e.Graphics, margins, values[next], y, font);
-                                y += lineHeight;
-                            }
-                            e.HasMorePages = next < values.Count;
-                        };
-                        document.PrintPage += printPage;
-                        try
-                        {
-                            document.Print();
-                        }
-                        finally
-                        {
-                            document.PrintPage -= printPage;
-                        }
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Prints the cells one line high in equal columns across the margins, each cut at its
-        /// column's edge.
-        /// </summary>
-        private static void PrintRow(Graphics graphics, RectangleF margins, List<string> cells, float y, Font font)
-        {
-            float width = margins.Width / cells.Count;
-            for (int i = 0; i < cells.Count; i++)
-            {
-                RectangleF cell = new RectangleF(margins.Left + i * width, y, width, font.GetHeight(graphics));
-                graphics.DrawString(cells[i], font, Brushes.Black, cell);
+                Program.ControlManager.PrintRows(headers, values);
             }
         }
     }
