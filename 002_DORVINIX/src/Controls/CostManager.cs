@@ -113,6 +113,26 @@ namespace DORVINIX.Controls
         /// </summary>
         public void PrintCostGroup()
         {
+            List<List<string>> rows = new List<List<string>>();
+            AddPrintRows(fSelectedCostGroup, string.Empty, rows);
+            Program.ControlManager.PrintRows(new List<string>(new string[] { "Name", "Amount" }), rows);
+        }
+
+        /// <summary>
+        /// Adds a line for the group, with its total, then the lines of its groups and costs in
+        /// the order of the cost tree, each indented one step further.
+        /// </summary>
+        private static void AddPrintRows(CostGroup group, string indent, List<List<string>> rows)
+        {
+            rows.Add(new List<string>(new string[] { indent + group.Name, group.GetTotal().ToString(true, true) }));
+            foreach (CostGroup g in group.CostGroups)
+            {
+                AddPrintRows(g, indent + "    ", rows);
+            }
+            foreach (Cost c in group)
+            {
+                rows.Add(new List<string>(new string[] { indent + "    " + c.Name, c.Amount.ToString(true, true) }));
+            }
         }
 
         /// <summary>

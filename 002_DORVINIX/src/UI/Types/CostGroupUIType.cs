@@ -83,7 +83,7 @@ namespace DORVINIX.UI.Types
 
         public override void Print()
         {
-
+            Program.CostManager.PrintCostGroup();
         }
     }
 }
