@@ -65,6 +65,14 @@ namespace DORVINIX.Controls
         }
 
         /// <summary>
+        /// Gets the cost tree of the open property.
+        /// </summary>
+        public CostTreeView CostTreeView
+        {
+            get { return fCostConfigurationControl.CostTreeView; }
+        }
+
+        /// <summary>
         /// Empties the nodes of the closed property and removes them.
         /// </summary>
         public void Cleanup()

@@ -124,6 +124,32 @@ namespace DORVINIX.Finance.Controls
             get { return this.fCostMenuStrip; }
         }
 
+        /// <summary>
+        /// Selects the first node below the selected one, in tree order, whose group or cost name
+        /// contains the text, ignoring case. Returns false, with the selection left, when none does.
+        /// </summary>
+        public bool SelectBelow(string text)
+        {
+            System.Windows.Forms.TreeNode found = FindBelow(this.SelectedNode.Nodes, text.ToLower());
+            if (found == null)
+                return false;
+            this.SelectedNode = found;
+            return true;
+        }
+
+        private static System.Windows.Forms.TreeNode FindBelow(System.Windows.Forms.TreeNodeCollection nodes, string text)
+        {
+            foreach (System.Windows.Forms.TreeNode node in nodes)
+            {
+                if (((DORVINIX.Core.IBaseObject)node.Tag).Name.ToLower().Contains(text))
+                    return node;
+                System.Windows.Forms.TreeNode found = FindBelow(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         public void NavigateTo(Cost c)
         {
             // Requires RootCostGroup to have been set; with no nodes, Nodes[0] throws.

@@ -76,9 +76,20 @@ namespace DORVINIX.UI.Types
             throw new InvalidOperationException("CostGroup 'SelectAll' functionality is undefined.  This operation should not have been possible");
         }
 
+        /// <summary>
+        /// Asks for a name and selects the first group or cost below this group, in tree order,
+        /// whose name contains it, ignoring case.
+        /// </summary>
         public override void Find()
         {
-            MessageBox.Show("Find");
+            DialogResult result = Program.ControlManager.NewStringForm.ShowDialog("Find", "Name:");
+            if (result == DialogResult.OK)
+            {
+                string text = Program.ControlManager.NewStringForm.String;
+                if (!Program.ControlManager.PropertyNavigationTreeView.CostTreeView.SelectBelow(text))
+                    MessageBox.Show("No group or cost below '" + fActiveObject.Name + "' has a name containing '" + text + "'.",
+                        "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         public override void Print()
