@@ -25,6 +25,9 @@ namespace DORVINIX.UI.Types
 
         protected override void AfterObjectSet()
         {
+            // The root group has no parent to be cut or deleted from.
+            fEditMenuOptions.CutEnabled = fActiveObject.Parent != null;
+            fEditMenuOptions.DeleteEnabled = fActiveObject.Parent != null;
             if (fClipboard.GetDataType() == typeof(Cost) || fClipboard.GetDataType() == typeof(CostGroup))
                 fEditMenuOptions.PasteEnabled = true;
             else
