@@ -72,6 +72,11 @@ namespace DORVINIX.Documents
             set { fProfileIndex = value; }
         }
 
+        public override string ToString()
+        {
+            return fName;
+        }
+
         /// <summary>
         /// The kind of document, told by the file's extension: the program adds Word documents and
         /// Excel spreadsheets; any other file is a plain "Document".

@@ -12,7 +12,7 @@ namespace DORVINIX.Controls.Navigation
     public class InformationToolStripManager : ToolStripManager
     {
         protected ToolStripButton fNewGroupButton;
-        private IInformationObject fInformationObject;
+        protected IInformationObject fInformationObject;
 
         public InformationToolStripManager()
         {
