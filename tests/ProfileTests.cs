@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -94,8 +93,7 @@ namespace Tests
 				TypeInto(fProgram.Get(delegate { return FieldRow("Groups"); }), 1, "Lenders");
 				fProgram.Do(delegate { Program.ControlManager.InformationPanel.Object.InformationManager.GetField("Email").StringValue = "ann@" + last + ".org"; });
 			}
-			string pdfFolder = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).FullName;
-			List<string> before = new List<string>(Directory.GetFiles(pdfFolder));
+			List<string> before = RunningProgram.Pdfs();
 
 			fProgram.Click(fProgram.Get(delegate { return Node(Program.ControlManager.ProfileNavigationTreeView, "Contacts", "Lenders"); }));
 			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Print").PerformClick(); });
@@ -111,24 +109,14 @@ namespace Tests
 				return items;
 			});
 			fProgram.Answer("ObjectSelectionForm", "fOkButton");
-			Assert.Equal("Document Header Text", fProgram.Dialog("NewStringForm").Text);
-			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", "Lenders");
-			Form print = fProgram.Dialog("DialogForm");
-			fProgram.Do(delegate { Press(print, "OK"); });
+			fProgram.AnswerPrint("Lenders");
 			fProgram.End(started);
 
 			Assert.Equal(15, offered.Count);
 			Assert.Equal("Last Name", offered[0]);
 			Assert.Equal(new object[] { "Last Name", "Email" }, fProgram.Get(delegate { return new List<object>(Program.ControlManager.ObjectSelectionForm.SelectedObjects); }));
 
-			string printed = null;
-			RunningProgram.WaitUntil(delegate
-			{
-				foreach (string file in Directory.GetFiles(pdfFolder))
-					if (!before.Contains(file) && File.ReadAllText(file).TrimEnd().EndsWith("%%EOF"))
-						printed = PdfText(file);
-				return printed != null;
-			});
+			string printed = RunningProgram.NewPdfText(before);
 			int at = 0;
 			foreach (string text in new string[] { "Lenders", "Last Name", "Email" })
 				Assert.True((at = printed.IndexOf(text, at)) >= 0, text + " is not in order in: " + printed);
@@ -172,22 +160,9 @@ namespace Tests
 		public void KeepsTheWordAndExcelDocumentsOfTheNewDropDownAfterALogOutAndIn()
 		{
 			CreateProfile("Writer", "");
-			string folder = Path.Combine(Path.GetTempPath(), "writer" + Guid.NewGuid().ToString("N") + "/");
-			Directory.CreateDirectory(folder);
-			string[] items = { "New Word Document", "offer.doc", "Offer letter", "New Excel Spreadsheet", "costs.xls", "Rehab costs" };
-			for (int i = 0; i < items.Length; i += 3)
-			{
-				string item = items[i];
-				File.WriteAllText(folder + items[i + 1], "");
-				IAsyncResult started = fProgram.Begin(delegate
-				{
-					ToolStripDropDownButton newButton = (ToolStripDropDownButton)Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip.Items[0];
-					RunningProgram.Item(newButton.DropDown, item).PerformClick();
-				});
-				fProgram.AnswerFileDialog(folder + items[i + 1]);
-				fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", items[i + 2]);
-				fProgram.End(started);
-			}
+			string folder = Folder();
+			AddDocument("New Word Document", folder + "offer.doc", "Offer letter");
+			AddDocument("New Excel Spreadsheet", folder + "costs.xls", "Rehab costs");
 			fProgram.Do(delegate { Program.Logout(); });
 			fProgram.End(fProgram.LogIn("Writer", ""));
 
@@ -207,6 +182,46 @@ namespace Tests
 					rows += row.Cells["File"].Value + " " + row.Cells["Document Type"].Value + " ";
 				return rows;
 			}));
+		}
+
+		[Fact]
+		public void SendsTheCheckedDocumentToTheContactAndNothingWithoutAnAddress()
+		{
+			CreateProfile("Mailer", "");
+			string folder = Folder();
+			AddDocument("New Word Document", folder + "offer.doc", "Offer letter");
+			AddDocument("New Excel Spreadsheet", folder + "costs.xls", "Rehab costs");
+			AddContact("Ann", "Mailer");
+			string maildir = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Maildir/new")).FullName;
+			List<string> before = new List<string>(Directory.GetFiles(maildir));
+
+			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Send Document...").PerformClick(); });
+			Assert.Equal("'Mailer, Ann' has no email address.", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+
+			fProgram.Do(delegate { Program.ControlManager.InformationPanel.Object.InformationManager.GetField("Email").StringValue = "ann@mailer.org"; });
+			started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Send Document...").PerformClick(); });
+			Form selection = fProgram.Dialog("ObjectSelectionForm");
+			Assert.Equal("Send Document: Offer letter, Rehab costs", fProgram.Get(delegate
+			{
+				CheckedListBox list = (CheckedListBox)RunningProgram.Control(selection, "fObjectList");
+				list.SetItemChecked(1, true);
+				List<string> names = new List<string>();
+				foreach (object item in list.Items)
+					names.Add(item.ToString());
+				return selection.Text + ": " + string.Join(", ", names.ToArray());
+			}));
+			fProgram.Answer("ObjectSelectionForm", "fOkButton");
+			fProgram.End(started);
+
+			string mail = null;
+			foreach (string file in Directory.GetFiles(maildir))
+				if (!before.Contains(file))
+					mail = File.ReadAllText(file);
+			Assert.NotNull(mail);
+			foreach (string text in new string[] { "To: ann@mailer.org", "Subject: Rehab costs", "costs.xls", Convert.ToBase64String(File.ReadAllBytes(folder + "costs.xls")) })
+				Assert.True(mail.Contains(text), text + " is not in: " + mail);
+			Assert.DoesNotContain("offer.doc", mail);
 		}
 
 		[Fact]
@@ -302,27 +317,30 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The text of a PDF that the printer stand-in wrote.
+		/// A new folder holding two files, offer.doc and costs.xls, each with a line of its own.
 		/// </summary>
-		private static string PdfText(string file)
+		private static string Folder()
 		{
-			ProcessStartInfo start = new ProcessStartInfo("pdftotext", "\"" + file + "\" -");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			using (Process pdftotext = Process.Start(start))
-			{
-				return pdftotext.StandardOutput.ReadToEnd();
-			}
+			string folder = Path.Combine(Path.GetTempPath(), "writer" + Guid.NewGuid().ToString("N") + "/");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(folder + "offer.doc", "An offer");
+			File.WriteAllText(folder + "costs.xls", "The rehab costs");
+			return folder;
 		}
 
 		/// <summary>
-		/// Presses the button with the given text, for dialogs whose buttons have no names.
+		/// Adds the file as a document of the given name through the item of the New drop-down.
 		/// </summary>
-		private static void Press(Form form, string text)
+		private void AddDocument(string item, string file, string name)
 		{
-			foreach (Control c in form.Controls)
-				if (c is Button && c.Text == text)
-					((Button)c).PerformClick();
+			IAsyncResult started = fProgram.Begin(delegate
+			{
+				ToolStripDropDownButton newButton = (ToolStripDropDownButton)Program.ControlManager.ProfileNavigationTreeView.ToolStripManager.ToolStrip.Items[0];
+				RunningProgram.Item(newButton.DropDown, item).PerformClick();
+			});
+			fProgram.AnswerFileDialog(file);
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", name);
+			fProgram.End(started);
 		}
 
 		private void AddContact(string first, string last)

@@ -201,6 +201,86 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PrintsACostGroupWithItsGroupsCostsAndTotal()
+		{
+			Start();
+			Property p = NewProperty("4 Print Pl");
+			Open("4 Print Pl");
+			fProgram.Click(Node("Costs"));
+			AddCost("Add Group", null, "Rehab", null);
+			CostGroup rehab = fProgram.Get(delegate { return p.CostProfile.CostGroups[0]; });
+			AddCost("Add Group", rehab, "Kitchen", null);
+			AddCost("Add Cost", fProgram.Get(delegate { return rehab.CostGroups[0]; }), "Cabinets", "300");
+			AddCost("Add Cost", rehab, "Permit", "45");
+			Select(rehab);
+			List<string> before = RunningProgram.Pdfs();
+			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(CostControl().CostTreeView.CostGroupMenuStrip, "Print").PerformClick(); });
+			fProgram.AnswerPrint("Sheet of costs");
+			fProgram.End(started);
+
+			string printed = RunningProgram.NewPdfText(before);
+			int at = 0;
+			// The text comes a column at a time: the names in tree order, then their amounts.
+			foreach (string text in new string[] { "Sheet of costs", "Rehab", "Kitchen", "Cabinets", "Permit", "$345.00", "$300.00", "$300.00", "$45.00" })
+				Assert.True((at = printed.IndexOf(text, at)) >= 0, text + " is not in order in: " + printed);
+			Close();
+		}
+
+		[Fact]
+		public void FindSelectsTheFirstNameBelowTheGroupInTreeOrderOrKeepsTheSelection()
+		{
+			Start();
+			Property p = NewProperty("2 Find Way");
+			Open("2 Find Way");
+			fProgram.Click(Node("Costs"));
+			CostGroup root = fProgram.Get(delegate { return p.CostProfile; });
+			AddCost("Add Cost", null, "Cabinet deposit", "50");
+			AddCost("Add Group", root, "Rehab", null);
+			AddCost("Add Group", fProgram.Get(delegate { return root.CostGroups[0]; }), "Kitchen", null);
+			AddCost("Add Cost", fProgram.Get(delegate { return root.CostGroups[0].CostGroups[0]; }), "Oak Cabinets", "300");
+
+			// The tree shows a group's groups above its costs, so the cost two levels down comes first.
+			Select(root);
+			fProgram.End(Find("CABINET"));
+			Assert.Equal("Oak Cabinets Oak Cabinets False", fProgram.Get(delegate
+			{
+				return ((Cost)CostControl().CostTreeView.SelectedNode.Tag).Name + " " + RunningProgram.Control(CostControl(), "fNameLabel").Text
+					+ " " + RunningProgram.MenuItem("Edit", "Find...").Enabled;
+			}));
+
+			Select(root);
+			IAsyncResult started = Find("plumbing");
+			Assert.Contains("has a name containing 'plumbing'", fProgram.AnswerMessage(DialogResult.OK));
+			fProgram.End(started);
+			Assert.Same(root, fProgram.Get(delegate { return CostControl().CostTreeView.SelectedNode.Tag; }));
+			Close();
+		}
+
+		[Fact]
+		public void OnlyACostGroupWithAParentOffersCutAndDelete()
+		{
+			Start();
+			Property p = NewProperty("9 Root Rd");
+			Open("9 Root Rd");
+			fProgram.Click(Node("Costs"));
+			AddCost("Add Group", null, "Rehab", null);
+			foreach (CostGroup group in fProgram.Get(delegate { return new CostGroup[] { p.CostProfile, p.CostProfile.CostGroups[0] }; }))
+			{
+				Select(group);
+				bool subGroup = fProgram.Get(delegate { return group.Parent != null; });
+				Assert.Equal(subGroup + " " + subGroup + " True", fProgram.Get(delegate
+				{
+					string states = string.Empty;
+					foreach (string item in new string[] { "Cut", "Delete", "Copy" })
+						Assert.Equal(RunningProgram.MenuItem("Edit", item).Enabled, RunningProgram.Item(CostControl().CostTreeView.CostGroupMenuStrip, item).Enabled);
+					return RunningProgram.MenuItem("Edit", "Cut").Enabled + " " + RunningProgram.MenuItem("Edit", "Delete").Enabled + " "
+						+ RunningProgram.MenuItem("Edit", "Copy").Enabled;
+				}));
+			}
+			Close();
+		}
+
+		[Fact]
 		public void EditCommandsWorkOnAnInformationCell()
 		{
 			Start();
@@ -433,6 +513,16 @@ namespace Tests
 				Assert.True(command.Enabled, item + " is disabled");
 				command.PerformClick();
 			});
+		}
+
+		/// <summary>
+		/// Presses Edit > Find... and answers the name; End waits for the find.
+		/// </summary>
+		private IAsyncResult Find(string name)
+		{
+			IAsyncResult started = fProgram.Begin(delegate { Edit("Find..."); });
+			fProgram.Answer("NewStringForm", "fOkButton", "fTextBox", name);
+			return started;
 		}
 
 		/// <summary>

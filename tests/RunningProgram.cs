@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -153,6 +155,52 @@ namespace Tests
 					if (c.Text == "Open")
 						((Button)c).PerformClick();
 			});
+		}
+
+		/// <summary>
+		/// Answers the header text question of a print, then presses OK in the print dialog.
+		/// </summary>
+		public void AnswerPrint(string headerText)
+		{
+			Assert.Equal("Document Header Text", Dialog("NewStringForm").Text);
+			Answer("NewStringForm", "fOkButton", "fTextBox", headerText);
+			Form print = Dialog("DialogForm");
+			Do(delegate
+			{
+				foreach (Control c in print.Controls)
+					if (c is Button && c.Text == "OK")
+						((Button)c).PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// The files the printer stand-in has written to ~/PDF/.
+		/// </summary>
+		public static List<string> Pdfs()
+		{
+			return new List<string>(Directory.GetFiles(Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF")).FullName));
+		}
+
+		/// <summary>
+		/// Waits for a whole PDF that is not among the files before and returns its text.
+		/// </summary>
+		public static string NewPdfText(List<string> before)
+		{
+			string printed = null;
+			WaitUntil(delegate
+			{
+				foreach (string file in Pdfs())
+					if (!before.Contains(file) && File.ReadAllText(file).TrimEnd().EndsWith("%%EOF"))
+						printed = file;
+				return printed != null;
+			});
+			ProcessStartInfo start = new ProcessStartInfo("pdftotext", "\"" + printed + "\" -");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process pdftotext = Process.Start(start))
+			{
+				return pdftotext.StandardOutput.ReadToEnd();
+			}
 		}
 
 		public bool LoggedIn
