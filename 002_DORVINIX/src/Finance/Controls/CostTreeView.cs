@@ -71,6 +71,28 @@ namespace DORVINIX.Finance.Controls
             };
         }
 
+        /// <summary>
+        /// The menus belong to the nodes, not to the tree, so no form hands them a key: while the
+        /// tree has the focus, the selected node's menu takes the shortcuts it shows, such as
+        /// Ctrl+P for Print.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
+        {
+            if (this.SelectedNode != null && this.SelectedNode.ContextMenuStrip != null)
+            {
+                foreach (System.Windows.Forms.ToolStripItem item in this.SelectedNode.ContextMenuStrip.Items)
+                {
+                    System.Windows.Forms.ToolStripMenuItem menuItem = item as System.Windows.Forms.ToolStripMenuItem;
+                    if (menuItem != null && menuItem.Enabled && menuItem.ShortcutKeys == keyData)
+                    {
+                        menuItem.PerformClick();
+                        return true;
+                    }
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
