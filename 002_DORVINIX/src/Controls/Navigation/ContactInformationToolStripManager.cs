@@ -73,11 +73,13 @@ namespace DORVINIX.Controls.Navigation
                 }
                 catch (FormatException ex)
                 {
-                    MessageBox.Show(ex.Message, "Send Document", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("The documents were not sent: " + ex.GetBaseException().Message, "Send Document",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 catch (SmtpException ex)
                 {
-                    MessageBox.Show(ex.Message, "Send Document", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("The documents were not sent: " + ex.GetBaseException().Message, "Send Document",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
