@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DORVINIX;
 using DORVINIX.Controls;
@@ -213,6 +214,16 @@ namespace Tests
 			AddCost("Add Cost", fProgram.Get(delegate { return rehab.CostGroups[0]; }), "Cabinets", "300");
 			AddCost("Add Cost", rehab, "Permit", "45");
 			Select(rehab);
+			// Ctrl+P on the tree asks for the same print; the menu belongs to the node, not the tree.
+			IAsyncResult pressed = fProgram.Begin(delegate
+			{
+				CostTreeView tree = CostControl().CostTreeView;
+				typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
+					new object[] { Message.Create(tree.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.P });
+			});
+			Assert.Equal("Document Header Text", fProgram.Dialog("NewStringForm").Text);
+			fProgram.Answer("NewStringForm", "fCancelButton");
+			fProgram.End(pressed);
 			List<string> before = RunningProgram.Pdfs();
 			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(CostControl().CostTreeView.CostGroupMenuStrip, "Print").PerformClick(); });
 			fProgram.AnswerPrint("Sheet of costs");
