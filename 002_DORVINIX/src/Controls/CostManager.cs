@@ -95,8 +95,10 @@ namespace DORVINIX.Controls
         /// </summary>
         public void DeleteCostGroup()
         {
-            // Needs a selected group with a parent; with a cost selected the group field is null
-            // and this throws.
+            // Needs a selected group; with a cost selected the group field is null and this throws.
+            // The root group has no parent to be deleted from, as its Edit menu says.
+            if (fSelectedCostGroup.Parent == null)
+                return;
             DialogResult result = MessageBox.Show("Are you sure you want to delete the Cost Group '" + fSelectedCostGroup.Name +
                 "' ?\nAll children groups and costs will also be deleted.", "Confirm Cost Group Delete",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
