@@ -184,14 +184,6 @@ namespace DORVINIX.Controls
             get { return fObjectSelectionForm; }
         }
 
-        /// <summary>
-        /// The document the print dialog shows its settings for; a print sheet prints through it.
-        /// </summary>
-        public PrintDocument PrintDocument
-        {
-            get { return fPrintDocument; }
-        }
-
         public TaskRecurrenceForm TaskRecurrenceForm
         {
             get { return fTaskRecurrenceForm; }
