@@ -28,8 +28,10 @@ namespace DORVINIX.Xml {
 							case "CostProfile":
 								p.CostProfile.LoadXml(reader);
 								// After loading, the property keeps the first cost group in place
-								// of the loaded profile, so there must be at least one group.
+								// of the loaded profile, so there must be at least one group. That
+								// group becomes the root and has no parent.
 								p.CostProfile = p.CostProfile.CostGroups[0];
+								p.CostProfile.Parent = null;
 								break;
 							case "Image":
 								p.ImageList.Add(reader.GetAttribute(0));
