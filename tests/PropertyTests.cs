@@ -275,18 +275,27 @@ namespace Tests
 			Open("9 Root Rd");
 			fProgram.Click(Node("Costs"));
 			AddCost("Add Group", null, "Rehab", null);
-			foreach (CostGroup group in fProgram.Get(delegate { return new CostGroup[] { p.CostProfile, p.CostProfile.CostGroups[0] }; }))
+			// The second time round the costs are read back from the property's file.
+			for (int round = 0; round < 2; round++)
 			{
-				Select(group);
-				bool subGroup = fProgram.Get(delegate { return group.Parent != null; });
-				Assert.Equal(subGroup + " " + subGroup + " True", fProgram.Get(delegate
+				if (round == 1)
 				{
-					string states = string.Empty;
-					foreach (string item in new string[] { "Cut", "Delete", "Copy" })
-						Assert.Equal(RunningProgram.MenuItem("Edit", item).Enabled, RunningProgram.Item(CostControl().CostTreeView.CostGroupMenuStrip, item).Enabled);
-					return RunningProgram.MenuItem("Edit", "Cut").Enabled + " " + RunningProgram.MenuItem("Edit", "Delete").Enabled + " "
-						+ RunningProgram.MenuItem("Edit", "Copy").Enabled;
-				}));
+					Close();
+					Open("9 Root Rd");
+					fProgram.Click(Node("Costs"));
+				}
+				foreach (CostGroup group in fProgram.Get(delegate { return new CostGroup[] { p.CostProfile, p.CostProfile.CostGroups[0] }; }))
+				{
+					Select(group);
+					bool subGroup = group.Name == "Rehab";
+					Assert.Equal(subGroup + " " + subGroup + " True", fProgram.Get(delegate
+					{
+						foreach (string item in new string[] { "Cut", "Delete", "Copy" })
+							Assert.Equal(RunningProgram.MenuItem("Edit", item).Enabled, RunningProgram.Item(CostControl().CostTreeView.CostGroupMenuStrip, item).Enabled);
+						return RunningProgram.MenuItem("Edit", "Cut").Enabled + " " + RunningProgram.MenuItem("Edit", "Delete").Enabled + " "
+							+ RunningProgram.MenuItem("Edit", "Copy").Enabled;
+					}));
+				}
 			}
 			Close();
 		}
