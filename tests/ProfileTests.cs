@@ -192,7 +192,8 @@ namespace Tests
 			AddDocument("New Word Document", folder + "offer.doc", "Offer letter");
 			AddDocument("New Excel Spreadsheet", folder + "costs.xls", "Rehab costs");
 			AddContact("Ann", "Mailer");
-			string maildir = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Maildir/new")).FullName;
+			// The mail server stand-in makes its Maildir as it starts; a folder made here would lack its tmp/.
+			string maildir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Maildir/new");
 			List<string> before = new List<string>(Directory.GetFiles(maildir));
 
 			IAsyncResult started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Send Document...").PerformClick(); });
