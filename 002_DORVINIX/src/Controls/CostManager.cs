@@ -242,11 +242,9 @@ namespace DORVINIX.Controls
         /// </summary>
         public void SaveCostGroupEdit()
         {
-            // This raises CostEditSaved, not CostGroupEditSaved; handlers are bound to the event
-            // name, not to this method.
-            if (CostEditSaved != null)
+            if (CostGroupEditSaved != null)
             {
-                CostEditSaved(null, EventArgs.Empty);
+                CostGroupEditSaved(null, EventArgs.Empty);
             }
         }
 
@@ -255,10 +253,9 @@ namespace DORVINIX.Controls
         /// </summary>
         public void SaveCostEdit()
         {
-            // This raises CostGroupEditSaved, the counterpart of the swap in SaveCostGroupEdit.
-            if (CostGroupEditSaved != null)
+            if (CostEditSaved != null)
             {
-                CostGroupEditSaved(null, EventArgs.Empty);
+                CostEditSaved(null, EventArgs.Empty);
             }
         }
     }
