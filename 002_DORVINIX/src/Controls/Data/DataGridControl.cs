@@ -39,7 +39,8 @@ namespace DORVINIX.Controls.Data
             fDataGridView.SelectionChanged += new EventHandler(DataGridViewSelectionChanged);
             fDataGridView.CellDoubleClick += delegate(object sender, DataGridViewCellEventArgs e)
             {
-                if (RowSelected != null)
+                // A double click on a column header has row index -1 and selects no row.
+                if (RowSelected != null && e.RowIndex >= 0)
                     RowSelected(fDataGridView.SelectedRows[0], EventArgs.Empty);
             };
 
