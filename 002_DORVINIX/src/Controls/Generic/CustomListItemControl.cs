@@ -86,8 +86,8 @@ namespace DORVINIX.Controls.Generic
 			else
 			{
 				int x = fLabels[leftIndex].Location.X;
-				fLabels[leftIndex].Location = new Point(fLabels[leftIndex - 1].Location.X, (Height - fLabels[leftIndex].Height) / 2);
-				fLabels[leftIndex - 1].Location = new Point(x, (Height - fLabels[leftIndex - 1].Height) / 2);
+				fLabels[leftIndex].Location = new Point(fLabels[leftIndex + 1].Location.X, (Height - fLabels[leftIndex].Height) / 2);
+				fLabels[leftIndex + 1].Location = new Point(x, (Height - fLabels[leftIndex + 1].Height) / 2);
 			}
 			//Swap Labels
 			Label tempLab = fLabels[leftIndex+1];
