@@ -121,12 +121,14 @@ namespace DORVINIX.Finance.Controls
         }
         private void RemoveCostGroup(CostGroup g)
         {
-            // Removing during foreach over Nodes alters the collection being enumerated.
+            // A group has one node, and the loop ends once it is removed, before the changed
+            // collection is enumerated further.
             foreach (TreeNode node in Nodes)
             {
                 if (node.Tag == g)
                 {
                     Nodes.Remove(node);
+                    break;
                 }
             }
             this.UpdateToRoot();
@@ -147,6 +149,7 @@ namespace DORVINIX.Finance.Controls
                 if (node.Tag == c)
                 {
                     Nodes.Remove(node);
+                    break;
                 }
             }
             this.UpdateToRoot();
