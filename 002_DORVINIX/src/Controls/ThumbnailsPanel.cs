@@ -38,7 +38,8 @@ namespace DORVINIX.Controls
 
 		internal void Cleanup()
 		{
-			foreach (Control ctrl in Controls)
+			// A disposed control leaves Controls, so a copy is enumerated.
+			foreach (Control ctrl in new System.Collections.ArrayList(Controls))
 			{
 				ctrl.Dispose();
 			}
