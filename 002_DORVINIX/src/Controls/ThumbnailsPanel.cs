@@ -23,7 +23,7 @@ namespace DORVINIX.Controls
 		{
 			set
 			{
-				Controls.Clear();
+				Cleanup();
 
 				foreach (string s in value)
 				{
