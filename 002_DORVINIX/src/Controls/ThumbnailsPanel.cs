@@ -9,9 +9,12 @@ namespace DORVINIX.Controls
 	public class ThumbnailsPanel : FlowLayoutPanel
 	{
 
+		private int fThumbnailSize;
+
 		public ThumbnailsPanel(int thumbnailSize)
 			: base()
 		{
+			fThumbnailSize = thumbnailSize;
 			BackColor = Color.White;
 			AutoScroll = true;
 			Padding = new Padding(6, 6, 6, 6);
@@ -27,8 +30,8 @@ namespace DORVINIX.Controls
 
 				foreach (string s in value)
 				{
-					ImagePanel panel = new ImagePanel(148);
-					panel.Size = new Size(150, 150);
+					ImagePanel panel = new ImagePanel(fThumbnailSize - 2);
+					panel.Size = new Size(fThumbnailSize, fThumbnailSize);
 					panel.Margin = new Padding(10);
 					panel.ImageFile = s;
 					Controls.Add(panel);
