@@ -79,7 +79,7 @@ namespace DORVINIX.People
             };
             
             // contact
-            Groups["Contact"].Add("Home Phone", string.Empty);
+            Groups["Contact"].Add("Home Phone", c.HomePhoneNumber);
             Groups["Contact"]["Home Phone"].ValueChanging += delegate(object newValue, EventArgs e)
             {
                 c.HomePhoneNumber = (string)newValue;
