@@ -25,37 +25,26 @@ namespace DORVINIX.Tasks
 			DateTime d = new DateTime(year, month, 1);
 
 			int index;
-			// Moves forward from the creation date by one day for each ticked weekday until the
-			// first of the month is reached.
-			while (startDate < d)
+			// Moves forward from the Sunday of the creation week, one recurrence at a time, while
+			// the next recurrence week starts no later than the first of the month.
+			startDate = startDate.AddDays(-(int)startDate.DayOfWeek);
+			while (startDate.AddDays(7 * fWeeksBetweenRecurrences) <= d)
 			{
-				for (index = 0; index < fDays.Length; index++)
-				{
-					if (fDays[index])
-						startDate = startDate.AddDays(1);
-					if (startDate >= d)
-						break;
-				}
+				startDate = startDate.AddDays(7 * fWeeksBetweenRecurrences);
 			}
-			
-			ret.Add(startDate);
 
-			// Adding 1 to the month's day count would name a day past the end of the month.
-			// DateTime rejects day numbers past the month's length, so this throws for every
-			// month.
-			DateTime endDate = new DateTime(year, month, DateTime.DaysInMonth(year, month) + 1);
+			// Each recurrence week adds its ticked days that fall in the month, from the creation
+			// date on.
+			DateTime endDate = d.AddMonths(1);
 			while (startDate < endDate)
 			{
 				for (index = 0; index < fDays.Length; index++)
 				{
-					if (fDays[index])
-					{
-						startDate = startDate.AddDays(1);
-						ret.Add(startDate);
-					}
-					if (startDate >= endDate)
-						break;
+					DateTime day = startDate.AddDays(index);
+					if (fDays[index] && day >= d && day < endDate && day >= fTask.DateCreated.Date)
+						ret.Add(day);
 				}
+				startDate = startDate.AddDays(7 * fWeeksBetweenRecurrences);
 			}
 			return ret;
 		}
