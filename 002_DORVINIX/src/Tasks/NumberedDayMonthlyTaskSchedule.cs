@@ -33,9 +33,8 @@ namespace DORVINIX.Tasks
         /// month and year.</returns>
         public override IList<DateTime> GetScheduledDaysForMonth(int month, int year)
         {
-            // DateTime throws if the day does not exist in that month, e.g. day 31 in April or 30
-            // in February.
-            return new List<DateTime>(new DateTime[]{new DateTime(year, month, fDayOfMonth)});
+            // A day past the end of a shorter month falls on its last day, e.g. day 31 on April 30.
+            return new List<DateTime>(new DateTime[]{new DateTime(year, month, Math.Min(fDayOfMonth, DateTime.DaysInMonth(year, month)))});
         }
     }
 }
