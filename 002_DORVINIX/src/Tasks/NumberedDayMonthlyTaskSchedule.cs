@@ -34,7 +34,13 @@ namespace DORVINIX.Tasks
         public override IList<DateTime> GetScheduledDaysForMonth(int month, int year)
         {
             // A day past the end of a shorter month falls on its last day, e.g. day 31 on April 30.
-            return new List<DateTime>(new DateTime[]{new DateTime(year, month, Math.Min(fDayOfMonth, DateTime.DaysInMonth(year, month)))});
+            DateTime day = new DateTime(year, month, Math.Min(fDayOfMonth, DateTime.DaysInMonth(year, month)));
+            // The months are counted from the month the task was created in, from its creation
+            // date on.
+            int months = (year - fTask.DateCreated.Year) * 12 + month - fTask.DateCreated.Month;
+            if (months % fMonthsBetweenRecurrences != 0 || day < fTask.DateCreated.Date)
+                return new List<DateTime>();
+            return new List<DateTime>(new DateTime[]{day});
         }
     }
 }
