@@ -370,8 +370,10 @@ namespace DORVINIX.Controls.Navigation
                         DataGridViewTreeNode<T> parentNode = nodeMap[groupPath.Substring(0, groupPath.Length - currentNode.Text.Length - 1)];
                         parentNode.Nodes.Add(currentNode);
                         // The parent's grid takes on every row of its child, so selecting a group
-                        // lists the items of all its subgroups as well.
-                        parentNode.DataGridControl.Items.AddRange(currentNode.DataGridControl.Items);
+                        // lists the items of all its subgroups as well, each item once.
+                        foreach (T item in currentNode.DataGridControl.Items)
+                            if (!parentNode.DataGridControl.Items.Contains(item))
+                                parentNode.DataGridControl.Items.Add(item);
                         nodesToRemove.Add(groupPath);
                     }
                 }
