@@ -494,11 +494,14 @@ namespace DORVINIX.Controls.Navigation
             // if the node has child, we connect them now
             if (g.HasChild)
             {
-                // The recursion returns the child node, and it is added here even if the found
-                // check above already attached it to this node.
+                // The recursion returns the child node, and attaches it to this node unless a node
+                // of its text is there already; it is added here only when it is attached nowhere.
                 DataGridViewTreeNode<T> childNode = (DataGridViewTreeNode<T>)SortBy(dic, g.Child, sortType, plural, sp);
-                node.Nodes.Add(childNode);
-                this.OnDataGridNodeAdded(childNode);
+                if (childNode.Parent == null)
+                {
+                    node.Nodes.Add(childNode);
+                    this.OnDataGridNodeAdded(childNode);
+                }
 
             }
 
