@@ -169,6 +169,7 @@ namespace DORVINIX.RealEstate
 			{
 				fAddress = value;
 				fInformationManager.Groups["Location"]["Street Address"].Value = fAddress.StreetAddress;
+				fInformationManager.Groups["Location"]["City"].Value = fAddress.City;
 				fInformationManager.Groups["Location"]["State"].Value = fAddress.State;
 				fInformationManager.Groups["Location"]["Zip Code"].Value = fAddress.ZipCode;
 				fInformationManager.Groups["Location"]["School District"].Value = fSchoolDistrict;
