@@ -54,7 +54,10 @@ namespace DORVINIX.Controls
 		}
 		public void Clear()
 		{
-			// Removes every control, including links, and puts the empty label back.
+			// Removes and disposes every link, and puts the empty label back.
+			for (int i = Controls.Count - 1; i >= 0; i--)
+				if (Controls[i] != fEmptyLabel)
+					Controls[i].Dispose();
 			Controls.Clear();
 			Controls.Add(fEmptyLabel);
 		}
