@@ -141,6 +141,12 @@ namespace DORVINIX.Controls.Data
                     SortBy (button.Text);
                 };
 
+                // A press records where a drag of the button starts.
+                button.MouseDown += delegate (object sender, MouseEventArgs e)
+                {
+                    fPreviousX = e.X;
+                };
+
                 // On release, the drag distance is measured from fPreviousX. The column moves to
                 // the first slot whose midpoint it passes. Example: a button at X=200 dragged -120
                 // lands at 80, which is left of a 100-wide column at 0 (midpoint 50)? No, 80 > 50,
