@@ -119,11 +119,13 @@ namespace DORVINIX.Controls.Data
                 {
                     SortBy (button.Text);
                 };
+                button.Dispose ();
             }
 
             foreach (ColumnSeparatorPanel<T> sep in fColumnSeparatorPanels)
             {
                 Controls.Remove (sep);
+                sep.Dispose ();
             }
 
             fColumnButtons.Clear ();
