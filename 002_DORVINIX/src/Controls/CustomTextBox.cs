@@ -16,7 +16,6 @@ namespace DORVINIX.Controls
 			base.OnPaint(e);
 
 			e.Graphics.DrawRectangle(VisualStyles.BorderPen, 1, 1, Width - 2, Height - 2);
-			e.Graphics.DrawEllipse(VisualStyles.BorderPen, 10, 20, 30, 40);
 		}
 	}
 }
