@@ -131,12 +131,11 @@ namespace DORVINIX.Core
             return obj is Group && this.PathToLeaf.Equals(((Group)obj).PathToLeaf);
         }
         /// <summary>
-        /// Equals compares paths but the hash stays by reference, so equal groups can hash
-        /// differently.
+        /// Hashes the path that Equals compares, so equal groups hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return fPathToLeaf.GetHashCode();
         }
     }
 }
