@@ -10,7 +10,7 @@ namespace DORVINIX.Tasks
             DateTime endOfMonth = DateTime.Today;
             while (endOfMonth.Month == DateTime.Today.Month)
                 endOfMonth = endOfMonth.AddDays(1);
-            return item.EndTime.Date <= endOfMonth.Date;
+            return item.EndTime.Date < endOfMonth.Date;
         }
     }
 }
