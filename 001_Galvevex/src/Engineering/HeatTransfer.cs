@@ -114,10 +114,10 @@ namespace Galvevex.Engineering
 
 			Console.WriteLine("Tout = {0}\t\tTin = {1}", lastOutValue, lastInValue);
 			Q = Convection( hi, Ai, Th, lastInValue );
-			Qcond = CylindricalConduction( metalK, L, insideR, outsideR, tIn, tOut );
-			Qrad = Convection( ho, Ao, tOut, Tc ) + Radiation( emissivity, Ao, tOut, Tc );
+			Qcond = CylindricalConduction( metalK, L, insideR, outsideR, lastOutValue, lastInValue );
+			Qrad = Convection( ho, Ao, lastOutValue, Tc ) + Radiation( emissivity, Ao, lastOutValue, Tc );
 
-			// Average of the three flows recomputed after the search.
+			// Average of the three flows recomputed at the best pair after the search.
 			float AvgQ = (Q + Qcond + Qrad)/3;
 
 			Console.WriteLine("Values = [{0},{1},{2}] Avg = {3}", Q, Qcond, Qrad, AvgQ); 
