@@ -6,15 +6,15 @@ namespace Galvevex
 	public class StringList : List<string>
 	{
 		/// <summary>
-		/// Empty input gives an empty list. With the default settings " a, b,c" gives "a","b","c".
-		/// Leading spaces are dropped but trailing spaces stay. The pointer moves one character
-		/// past each separator.
+		/// Empty input or spaces only give an empty list. With the default settings " a, b,c" gives
+		/// "a","b","c". Leading spaces are dropped but trailing spaces stay. The pointer moves one
+		/// character past each separator.
 		/// </summary>
 		public static StringList Parse(string s) 
 		{			
 			StringList list = new StringList();
 
-			if( s.Length == 0 ) 
+			if( s.Trim(' ').Length == 0 ) 
 			{
 				return list;
 			}
