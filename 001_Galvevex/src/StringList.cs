@@ -7,8 +7,8 @@ namespace Galvevex
 	{
 		/// <summary>
 		/// Empty input or spaces only give an empty list. With the default settings " a, b,c" gives
-		/// "a","b","c". Leading spaces are dropped but trailing spaces stay. The pointer moves one
-		/// character past each separator.
+		/// "a","b","c". Leading spaces are dropped but trailing spaces stay. The pointer moves past
+		/// the whole of each separator.
 		/// </summary>
 		public static StringList Parse(string s) 
 		{			
@@ -38,7 +38,7 @@ namespace Galvevex
 
 				tmp = s.Substring(0,s.IndexOf( fSeparatorString ));
 				list.Add( tmp );
-				s = s.Substring(s.IndexOf( fSeparatorString ) + 1);
+				s = s.Substring(s.IndexOf( fSeparatorString ) + fSeparatorString.Length);
 			}			
 
 			// The last element loses CloseString by length only.
