@@ -214,7 +214,8 @@ namespace Galvevex.Graphics
         /// </summary>
         public void Draw(System.Drawing.Graphics g)
         {
-            g.FillRegion(fBackroundBrush, new Region(fGraphicsPath));
+            using (Region region = new Region(fGraphicsPath))
+                g.FillRegion(fBackroundBrush, region);
             g.DrawPath(fBorderPen, fGraphicsPath);
         }
     }
