@@ -114,7 +114,9 @@ namespace Galvevex.Graphics
 
         private void UpdateGraphicsPath()
         {
-            // A new path is built on each change, and the previous one is dropped.
+            // A new path is built on each change, and the previous one is disposed.
+            if (fGraphicsPath != null)
+                fGraphicsPath.Dispose();
             fGraphicsPath = new GraphicsPath();
 
             // Reapplied here so a texture brush keeps matching the bounds after a resize.
