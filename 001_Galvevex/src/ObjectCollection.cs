@@ -44,7 +44,7 @@ namespace Galvevex
 			}
 			else 
 			{
-				throw new Galvevex.Exception("Attempting to add an invalid object to a Firestorm Collection (object type: " + o.GetType() + ", collection type: " + fType);
+				throw new Galvevex.Exception("Attempting to add an invalid object to a Firestorm Collection (object type: " + (o == null ? "null" : o.GetType().ToString()) + ", collection type: " + fType);
 			}
 		}
 		

@@ -20,7 +20,7 @@ namespace Galvevex.Collections
             if (fType.IsInstanceOfType(o))
                 base.Add(o);
             else
-                throw new Exception(string.Format("Attempting to add an invalid object to a Firestorm Collection (object type: {0}, collection type: {1}", o.GetType(), fType));
+                throw new Exception(string.Format("Attempting to add an invalid object to a Firestorm Collection (object type: {0}, collection type: {1}", o == null ? "null" : o.GetType().ToString(), fType));
 		}
 	}
 }
