@@ -35,7 +35,9 @@ namespace DORVINIX.Controls
 
         private void fTitleLabel_TextChanged(object sender, EventArgs e)
         {
-            SizeF size = this.CreateGraphics().MeasureString(fTitleLabel.Text, fTitleLabel.Font);
+            SizeF size;
+            using (Graphics g = this.CreateGraphics())
+                size = g.MeasureString(fTitleLabel.Text, fTitleLabel.Font);
             fTitleLabel.Size = new Size((int)size.Width, (int)size.Height);
         }
 

@@ -34,8 +34,10 @@ namespace DORVINIX.Controls
 		private void fLabel_TextChanged(object sender, EventArgs e)
 		{
 			// The label is resized to fit its text so the layout can place the next control right
-			// after it. The Graphics object comes from CreateGraphics and is not disposed here.
-			System.Drawing.SizeF size = CreateGraphics().MeasureString(fLabel.Text, fLabel.Font);
+			// after it.
+			System.Drawing.SizeF size;
+			using (System.Drawing.Graphics g = CreateGraphics())
+				size = g.MeasureString(fLabel.Text, fLabel.Font);
 			fLabel.Size = new System.Drawing.Size((int) size.Width, (int) size.Height);
 		}
 

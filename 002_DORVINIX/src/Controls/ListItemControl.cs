@@ -110,7 +110,9 @@ namespace DORVINIX.Controls
 
 				// Each label is sized to its measured text, and the next one starts 250 pixels to
 				// the right whatever the text width.
-				SizeF s = CreateGraphics().MeasureString(l.Text, l.Font);
+				SizeF s;
+				using (Graphics g = CreateGraphics())
+					s = g.MeasureString(l.Text, l.Font);
 				l.Size = new Size((int)s.Width, (int)s.Height);
 				l.SetBounds(x, (Height - l.Height) / 2, (int)s.Width, l.Height);
 

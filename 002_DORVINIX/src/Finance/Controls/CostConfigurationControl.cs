@@ -510,9 +510,10 @@ namespace DORVINIX.Finance.Controls
 				Height - 2 * fBorderSize - 2 );
 			// Appending "W" keeps an empty description at one line of height. The text wraps at
 			// the label's width.
-			fDescriptionLabel.Height = (int)CreateGraphics().MeasureString( fDescriptionLabel.Text + "W",
-				fDescriptionLabel.Font,
-				fDescriptionLabel.Width ).Height;
+			using( Graphics g = CreateGraphics() )
+				fDescriptionLabel.Height = (int)g.MeasureString( fDescriptionLabel.Text + "W",
+					fDescriptionLabel.Font,
+					fDescriptionLabel.Width ).Height;
 			if( fDescriptionLabel.Visible )
 			{
 				fDescriptionPanel.Height = fDescriptionLabel.Height + 35;
