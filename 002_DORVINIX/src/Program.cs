@@ -293,8 +293,8 @@ namespace DORVINIX
 		
 		public static void CreateNewProfile()
 		{
-		    DORVINIX.Controls.NewProfileForm newProfileForm = new DORVINIX.Controls.NewProfileForm();
-		    newProfileForm.ShowDialog();
+		    using (DORVINIX.Controls.NewProfileForm newProfileForm = new DORVINIX.Controls.NewProfileForm())
+		        newProfileForm.ShowDialog();
 		}
 		
 		/// <summary>

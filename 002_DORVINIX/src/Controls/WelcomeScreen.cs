@@ -25,8 +25,8 @@ namespace DORVINIX.Controls
                 this.fNewProfileButton.ImageTransparentColor = System.Drawing.Color.Lime;
                 this.fNewProfileButton.Click += delegate(object sender, EventArgs e)
                 {
-                    NewProfileForm p = new NewProfileForm();
-                    p.ShowDialog();
+                    using (NewProfileForm p = new NewProfileForm())
+                        p.ShowDialog();
                 };
 
                 this.fLoadProfileButton = new ToolStripButton("Load Profile",
