@@ -39,6 +39,7 @@ namespace DORVINIX.Controls
                     DialogResult result = d.ShowDialog();
                     if (result == DialogResult.OK)
                         Program.LoadProfile(d.FileName);
+                    d.Dispose();
                 };
 
                 this.fSeparator = new System.Windows.Forms.ToolStripSeparator();

@@ -172,6 +172,7 @@ namespace DORVINIX.Controls.Navigation
                             ImagesOpened(fImageFiles, EventArgs.Empty);
                         }
                     }
+                    d.Dispose();
                 };
             }
             public List<String> ImageFiles
