@@ -100,9 +100,12 @@ namespace DORVINIX.Finance.Controls
             }
 
             // Paste starts disabled and only turns on when PasteEnableChanged fires; cut, copy,
-            // delete and print keep their default enabled state until their own events fire, even
-            // if the shared options already say otherwise.
+            // delete and print start as the shared options already say.
             fPasteItem.Enabled = false;
+            fCutItem.Enabled = Program.UIManager.EditMenuOptions.CutEnabled;
+            fCopyItem.Enabled = Program.UIManager.EditMenuOptions.CopyEnabled;
+            fDeleteItem.Enabled = Program.UIManager.EditMenuOptions.DeleteEnabled;
+            fPrintItem.Enabled = Program.UIManager.FileMenuOptions.PrintEnabled;
 
             // These handlers close over this instance and are attached to Program.UIManager's
             // option objects, which keep the menu reachable for as long as those objects live;

@@ -70,6 +70,12 @@ namespace DORVINIX.Finance.Controls
                 }
             }
 
+            // The entries start as the shared options already say.
+            fCutItem.Enabled = Program.UIManager.EditMenuOptions.CutEnabled;
+            fCopyItem.Enabled = Program.UIManager.EditMenuOptions.CopyEnabled;
+            fDeleteItem.Enabled = Program.UIManager.EditMenuOptions.DeleteEnabled;
+            fPrintItem.Enabled = Program.UIManager.FileMenuOptions.PrintEnabled;
+
             Program.UIManager.EditMenuOptions.CutEnableChanged += delegate(object sender, EventArgs e)
             {
                 fCutItem.Enabled = Program.UIManager.EditMenuOptions.CutEnabled;
