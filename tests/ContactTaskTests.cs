@@ -118,7 +118,18 @@ namespace Tests
 			Assert.True(fProgram.Get(delegate { return Shows("Calendar", Program.ControlManager.MonthPanel); }));
 			Assert.Equal(MonthAndYear(0), CalendarLabel());
 			Assert.Equal(new List<DateTime>(new DateTime[] { end.Date }), DaysShowing(name));
+			LinkLabel link = fProgram.Get(delegate
+			{
+				foreach (DayPanel day in Program.ControlManager.MonthPanel.Controls)
+					if (day.IsActive && day.Date == end.Date)
+						foreach (Control links in day.Controls)
+							foreach (Control l in links.Controls)
+								if (l is LinkLabel)
+									return (LinkLabel)l;
+				return null;
+			});
 			CalendarButton(">");
+			Assert.True(fProgram.Get(delegate { return link.IsDisposed; }));
 			Assert.Equal(MonthAndYear(1), CalendarLabel());
 			Assert.Empty(DaysShowing(name));
 			CalendarButton("<");
@@ -216,7 +227,7 @@ namespace Tests
 				foreach (Contact c in new Contact[] { deep, top })
 				{
 					InformationField groups = c.InformationManager.Groups["Basic"]["Groups"];
-					groups.StringValue = c == deep ? root + "\\Hot\\Now" : root;
+					groups.StringValue = c == deep ? root + "\\Hot\\Now, " + root + "\\Cold" : root;
 					Program.ControlManager.ActiveNavigationTree.RefreshData(groups);
 				}
 			});

@@ -37,6 +37,8 @@ namespace Tests
 			TypeInto("Structure", "Bedrooms", "3");
 			TypeInto("Basic", "Groups", "Area\\North");
 			Assert.Equal("12 Elm St Springfield 3", fProgram.Get(delegate { return p.Address.StreetAddress + " " + p.Address.City + " " + p.Bedrooms; }));
+			fProgram.Do(delegate { p.Address = new Address("IL", "Shelbyville", "12 Elm St", "62565"); });
+			Assert.Equal("Shelbyville", fProgram.Get(delegate { return p.InformationManager.Groups["Location"]["City"].StringValue; }));
 			Assert.NotNull(Node("Properties", "Area", "North", "12 Elm St"));
 			Property next = NewProperty("14 Elm St");
 			Assert.Same(next, fProgram.Get(delegate { return Program.ControlManager.InformationPanel.Object; }));
@@ -61,15 +63,28 @@ namespace Tests
 			string image = Path.Combine(Path.GetTempPath(), "oak" + Guid.NewGuid().ToString("N") + ".png");
 			using (Bitmap bitmap = new Bitmap(4, 4))
 				bitmap.Save(image, ImageFormat.Png);
-			fProgram.Click(Node("Images"));
-			started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Image").PerformClick(); });
-			fProgram.AnswerFileDialog(image);
-			fProgram.End(started);
+			File.Copy(image, image + ".png");
+			ImageGroupTreeNode images = (ImageGroupTreeNode)Node("Images");
+			fProgram.Click(images);
+			foreach (string file in new string[] { image, image + ".png" })
+			{
+				started = fProgram.Begin(delegate { RunningProgram.Item(Program.MainForm, "Load Image").PerformClick(); });
+				fProgram.AnswerFileDialog(file);
+				fProgram.End(started);
+			}
+			Control[] thumbnails = fProgram.Get(delegate
+			{
+				Control[] panels = new Control[images.MainWindowManager.Control.Controls.Count];
+				images.MainWindowManager.Control.Controls.CopyTo(panels, 0);
+				return panels;
+			});
+			Assert.Equal(2, thumbnails.Length);
 
 			fProgram.Click(Node("Costs"));
 			AddCost("Add Group", fProgram.Get(delegate { return p.CostProfile; }), "Repairs", null);
 			AddCost("Add Cost", fProgram.Get(delegate { return p.CostProfile.CostGroups[0]; }), "Roof", "1200");
 			Close();
+			Assert.True(fProgram.Get(delegate { return thumbnails[0].IsDisposed && thumbnails[1].IsDisposed; }));
 			Assert.True(File.Exists(Path.Combine(PropertiesFolder(), p.ProfileIndex + ".xml")));
 			Assert.Equal(0, fProgram.Get(delegate { return p.CompList.Count + p.ContactList.Count + p.TaskList.Count + p.ImageList.Count; }));
 

@@ -26,6 +26,24 @@ namespace Tests
 			Assert.Empty(weekdays.GetScheduledDaysForMonth(4, 2024));
 
 			Assert.Equal(new DateTime[] { new DateTime(2024, 6, 15) }, new NumberedDayMonthlyTaskSchedule(task, 1, 15).GetScheduledDaysForMonth(6, 2024));
+			NumberedDayMonthlyTaskSchedule quarterly = new NumberedDayMonthlyTaskSchedule(task, 3, 31);
+			Assert.Equal(new int[] { 31 }, Days(quarterly.GetScheduledDaysForMonth(5, 2024)));
+			Assert.Equal(new int[] { 31 }, Days(quarterly.GetScheduledDaysForMonth(8, 2024)));
+			Assert.Equal(new int[] { 28 }, Days(quarterly.GetScheduledDaysForMonth(2, 2025)));
+			Assert.Empty(quarterly.GetScheduledDaysForMonth(6, 2024));
+			Assert.Empty(new NumberedDayMonthlyTaskSchedule(task, 1, 10).GetScheduledDaysForMonth(5, 2024));
+
+			WeeklyTaskSchedule mondaysAndFridays = new WeeklyTaskSchedule(task, 2, false, true, false, false, false, true, false);
+			Assert.Equal(new int[] { 17, 27, 31 }, Days(mondaysAndFridays.GetScheduledDaysForMonth(5, 2024)));
+			Assert.Equal(new int[] { 10, 14, 24, 28 }, Days(mondaysAndFridays.GetScheduledDaysForMonth(6, 2024)));
+			Assert.Empty(mondaysAndFridays.GetScheduledDaysForMonth(4, 2024));
+			Assert.Empty(new WeeklyTaskSchedule(task, 1, false, false, false, false, false, false, false).GetScheduledDaysForMonth(6, 2024));
+
+			DateTime firstOfNextMonth = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1);
+			task.EndTime = firstOfNextMonth.AddDays(-1);
+			Assert.True(new MonthTaskSelectionCriteria().SatisfiedBy(task));
+			task.EndTime = firstOfNextMonth;
+			Assert.False(new MonthTaskSelectionCriteria().SatisfiedBy(task));
 		}
 
 		[Fact]
@@ -41,6 +59,7 @@ namespace Tests
 			filter.GroupManager.Join(new Group("Buyers"));
 			Assert.True(filter.PassesFilter(buyer) && filter.PassesFilter(both));
 			Assert.False(filter.PassesFilter(vip) || filter.PassesFilter(none));
+			Assert.Contains(new Group("Buyers\\VIP"), new HashSet<Group>(vip.GroupManager.Groups));
 		}
 
 		[Fact]
