@@ -10,6 +10,13 @@ using Xunit;
 
 namespace Tests
 {
+	/// <summary>
+	/// StringList's settings are static, so these tests run alone, after the others.
+	/// </summary>
+	[CollectionDefinition("Settings", DisableParallelization = true)]
+	public class SettingsCollection { }
+
+	[Collection("Settings")]
 	public class GalvevexTests
 	{
 		class Writer : ScriptGenerator { }
@@ -98,6 +105,17 @@ namespace Tests
 			Assert.Equal("a,b,c", list.ToString());
 			Assert.Equal(list.ToArray(), StringList.Parse(Galvevex.String.CreateVector(list)).ToArray());
 			Assert.Empty(StringList.Parse(""));
+			Assert.Empty(StringList.Parse("   "));
+
+			StringList.SeparatorString = "::";
+			try
+			{
+				Assert.Equal(new[] { "a", "b", "c" }, StringList.Parse("a:: b::c").ToArray());
+			}
+			finally
+			{
+				StringList.SeparatorString = ",";
+			}
 		}
 
 		[Fact]
@@ -106,6 +124,26 @@ namespace Tests
 			Assert.Equal(2000f, HeatTransfer.Conduction(50, 2, 30, 20, 0.5f));
 			Assert.Equal(160f, Economics.RealGDP(200, 125));
 			Assert.Equal(-2f, Economics.PriceElasticityOfDemand(-10, 5));
+
+			// The flows printed for the best pair found are those of that pair.
+			StringWriter output = new StringWriter();
+			TextWriter console = System.Console.Out;
+			System.Console.SetOut(output);
+			try
+			{
+				HeatTransfer.HeatTransferProblem(400, 300, 360, 290, 360, false);
+			}
+			finally
+			{
+				System.Console.SetOut(console);
+			}
+			string[] lines = output.ToString().Split('\n');
+			string[] pair = lines[0].Replace("Tout = ", "").Split(new[] { "\t\tTin = " }, System.StringSplitOptions.None);
+			float tOut = float.Parse(pair[0]), tIn = float.Parse(pair[1]);
+			string[] flows = lines[1].Substring(lines[1].IndexOf('[') + 1, lines[1].IndexOf(']') - lines[1].IndexOf('[') - 1).Split(',');
+			float outsideArea = (float)(2 * System.Math.PI * 0.023f * 15);
+			Assert.Equal(HeatTransfer.CylindricalConduction(52, 15, 0.023f, 0.02f, tOut, tIn), float.Parse(flows[1]), 1);
+			Assert.Equal(HeatTransfer.Convection(15, outsideArea, tOut, 283) + HeatTransfer.Radiation(0.7f, outsideArea, tOut, 283), float.Parse(flows[2]), 1);
 		}
 
 		[Fact]
