@@ -44,14 +44,14 @@ namespace Galvevex.Engineering
 		{
 			const float emissivity = 0.7f;
 			const float metalK		= 52;
-			const float insideR		= 0.023f;
-			const float outsideR	= 0.02f;		
+			const float outsideR	= 0.023f;
+			const float insideR		= 0.02f;		
 			const float ho			= 15;
 			const float hi			= 120;
 			const float L			= 15;
 
-			float Ai = (float)(2*Math.PI*outsideR*L);
-			float Ao = (float)(2*Math.PI*insideR*L);
+			float Ai = (float)(2*Math.PI*insideR*L);
+			float Ao = (float)(2*Math.PI*outsideR*L);
 
 			// Fixed hot and cold temperatures in kelvin: 90 °C and 10 °C.
 			float Th = 90 + 273;
@@ -84,7 +84,7 @@ namespace Galvevex.Engineering
 						
 					Q			= Convection( hi, Ai, Th, tIn );
 
-					Qcond		= CylindricalConduction( metalK, L, insideR, outsideR, tOut, tIn );
+					Qcond		= CylindricalConduction( metalK, L, outsideR, insideR, tOut, tIn );
 
 					Qrad		= Convection( ho, Ao, tOut, Tc ) + Radiation( emissivity, Ao, tOut, Tc );
 
@@ -114,7 +114,7 @@ namespace Galvevex.Engineering
 
 			Console.WriteLine("Tout = {0}\t\tTin = {1}", lastOutValue, lastInValue);
 			Q = Convection( hi, Ai, Th, lastInValue );
-			Qcond = CylindricalConduction( metalK, L, insideR, outsideR, lastOutValue, lastInValue );
+			Qcond = CylindricalConduction( metalK, L, outsideR, insideR, lastOutValue, lastInValue );
 			Qrad = Convection( ho, Ao, lastOutValue, Tc ) + Radiation( emissivity, Ao, lastOutValue, Tc );
 
 			// Average of the three flows recomputed at the best pair after the search.
