@@ -40,7 +40,7 @@ namespace Galvevex
 					}
 				}
 
-				int tmp = base.Add( o );			
+				base.Add( o );			
 			}
 			else 
 			{

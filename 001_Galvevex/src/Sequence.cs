@@ -75,7 +75,7 @@ namespace Galvevex
 			SequenceObject[] tmp = new SequenceObject[fObjects.Count];
 			for( int i=0; i<tmp.Length; i++ ) 
 			{
-				tmp[i] = (SequenceObject)fObjects[i];			
+				tmp[i] = fObjects[i];			
 			}
 			return tmp;
 		}

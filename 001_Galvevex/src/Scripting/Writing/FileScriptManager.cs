@@ -32,7 +32,7 @@ namespace Galvevex.Scripting.Writing
         /// </summary>
         public string FormatString(string data){
             foreach (IStringFormatter f in fStringFormatters){
-                data = ((IStringFormatter)f).FormatString(data);
+                data = f.FormatString(data);
             }
 
             return data;
