@@ -14,20 +14,6 @@ namespace Galvevex
 			return s.Replace(" ", string.Empty);
 		}
 
-		public static int InstancesOf(string s, string find)
-		{
-			int count = 0;
-			int index = s.IndexOf(find, System.StringComparison.Ordinal);
-
-			while (index >= 0)
-			{
-				count++;
-				index = s.IndexOf(find, index + find.Length, System.StringComparison.Ordinal);
-			}
-
-			return count;
-		}
-
 		/// <summary>
 		/// Index of the first find that lies outside every open/close pair, or -1. Pairs may nest.
 		/// </summary>

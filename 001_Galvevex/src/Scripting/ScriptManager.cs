@@ -84,8 +84,6 @@ namespace Galvevex.Scripting
 
             int brace1, brace2;
 
-            int totalBraces = String.InstancesOf(data, "{");
-
             StringCollection items = new StringCollection();
 
             // Splits on semicolons that lie outside brace pairs, so a section's inner items stay
