@@ -68,7 +68,7 @@ namespace Tests
 			{
 				object before = fields[i].Value;
 				bool changed = false;
-				fields[i].ValueChanging += delegate { changed = true; };
+				fields[i].ValueChanged += delegate { changed = true; };
 				Assert.False(fields[i].AcceptsStringValue(refused[i]), refused[i]);
 				Assert.Equal(before, fields[i].Value);
 				Assert.False(changed);

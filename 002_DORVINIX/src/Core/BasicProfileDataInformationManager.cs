@@ -22,31 +22,31 @@ namespace DORVINIX.Core
             this.Add(new InformationGroup("Profile"));
             // The name field starts empty and is not seeded from the profile name.
             this.Groups["Profile"].Add("Name", string.Empty);
-            this.Groups["Profile"]["Name"].ValueChanging += delegate
+            this.Groups["Profile"]["Name"].ValueChanged += delegate
             {
                 data.ProfileName = (string)this.Groups["Profile"]["Name"].Value;
             };
             this.Groups["Profile"].Add(
                 new DateTimeInformationField("Profile", "OpenDate", data.OpenDate));
-            this.Groups["Profile"]["OpenDate"].ValueChanging += delegate
+            this.Groups["Profile"]["OpenDate"].ValueChanged += delegate
             {
                 data.OpenDate = (DateTime)this.Groups["Profile"]["OpenDate"].Value;
             };
             this.Groups["Profile"].Add(
                 new DateTimeInformationField("Profile", "LastActive", data.LastActiveDate));
-            this.Groups["Profile"]["LastActive"].ValueChanging += delegate
+            this.Groups["Profile"]["LastActive"].ValueChanged += delegate
             {
                 data.LastActiveDate = (DateTime)this.Groups["Profile"]["LastActive"].Value;
             };
             this.Groups["Profile"].Add(
                 new BoolInformationField("Profile", "IsPasswordProtected", data.IsPasswordProtected));
-            this.Groups["Profile"]["IsPasswordProtected"].ValueChanging += delegate
+            this.Groups["Profile"]["IsPasswordProtected"].ValueChanged += delegate
             {
                 data.IsPasswordProtected = (bool)this.Groups["Profile"]["IsPasswordProtected"].Value;
             };
             this.Groups["Profile"].Add(
                 new IntInformationField("Profile", "PasswordHash", data.PasswordHash));
-            this.Groups["Profile"]["PasswordHash"].ValueChanging += delegate
+            this.Groups["Profile"]["PasswordHash"].ValueChanged += delegate
             {
                 data.PasswordHash = (int)this.Groups["Profile"]["PasswordHash"].Value;
             };

@@ -19,7 +19,7 @@ namespace DORVINIX.Core
         /// Fires after every change through Value or StringValue, with the new typed value as the
         /// sender. The value is already stored when the handlers run.
         /// </summary>
-        public event EventHandler ValueChanging;
+        public event EventHandler ValueChanged;
 
         /// <summary>
         /// A blank field, as the information panel creates for a new row: empty name and value,
@@ -63,7 +63,7 @@ namespace DORVINIX.Core
         }
 
         /// <summary>
-        /// The value as text. Setting it converts the text first, so ValueChanging carries the
+        /// The value as text. Setting it converts the text first, so ValueChanged carries the
         /// converted value; text the field cannot convert throws, which AcceptsStringValue checks
         /// beforehand.
         /// </summary>
@@ -163,8 +163,8 @@ namespace DORVINIX.Core
 
         private void OnValueChanged()
         {
-            if (ValueChanging != null)
-                ValueChanging(fValue, EventArgs.Empty);
+            if (ValueChanged != null)
+                ValueChanged(fValue, EventArgs.Empty);
             if (fInformationManager != null)
                 fInformationManager.OnFieldValueChanged(this);
         }

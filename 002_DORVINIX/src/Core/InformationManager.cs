@@ -11,7 +11,7 @@ namespace DORVINIX.Core
     /// <summary>
     /// Holds the information groups of one object, in the order they were added, and tells its
     /// group listeners when a group comes or goes. Subclasses add the object's own groups and
-    /// fields, whose ValueChanging handlers write each change back into the object.
+    /// fields, whose ValueChanged handlers write each change back into the object.
     /// </summary>
     public class InformationManager
     {

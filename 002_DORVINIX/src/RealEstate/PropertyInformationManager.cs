@@ -23,13 +23,13 @@ namespace DORVINIX.RealEstate
 
             // basic
             Groups["Basic"].Add("Name", p.Name);
-            Groups["Basic"]["Name"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Name"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Name = (string)newValue;
             };
 
             Groups["Basic"].Add(new StringListInformationField("Basic", "Groups", StringList.Parse(p.GroupManager.ToString())));
-            Groups["Basic"]["Groups"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Groups"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.GroupManager.Clear();
                 p.GroupManager.JoinAll((StringList)newValue);
@@ -37,31 +37,31 @@ namespace DORVINIX.RealEstate
 
             // location
             Groups["Location"].Add("Street Address", p.Address.StreetAddress);
-            Groups["Location"]["Street Address"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Location"]["Street Address"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Address.StreetAddress = (string)newValue;
             };
 
             Groups["Location"].Add("City", p.Address.City);
-            Groups["Location"]["City"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Location"]["City"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Address.City = (string)newValue;
             };
 
             Groups["Location"].Add("State", p.Address.State);
-            Groups["Location"]["State"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Location"]["State"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Address.State = (string)newValue;
             };
 
             Groups["Location"].Add("Zip Code", p.Address.ZipCode);
-            Groups["Location"]["Zip Code"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Location"]["Zip Code"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Address.ZipCode = (string)newValue;
             };
 
             Groups["Location"].Add("School District", p.SchoolDistrict);
-            Groups["Location"]["School District"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Location"]["School District"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.SchoolDistrict = (string)newValue;
             };
@@ -75,19 +75,19 @@ namespace DORVINIX.RealEstate
             Groups["Structure"].Add("House Code", string.Empty);
 
             Groups["Structure"].Add("Square Footage", p.SquareFootage);
-            Groups["Structure"]["Square Footage"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Structure"]["Square Footage"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.SquareFootage = (string)newValue;
             };
 
             Groups["Structure"].Add("Bedrooms", p.Bedrooms);
-            Groups["Structure"]["Bedrooms"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Structure"]["Bedrooms"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Bedrooms = (string)newValue;
             };
 
             Groups["Structure"].Add("Bathrooms", p.Bathrooms);
-            Groups["Structure"]["Bathrooms"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Structure"]["Bathrooms"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 p.Bathrooms = (string)newValue;
             };

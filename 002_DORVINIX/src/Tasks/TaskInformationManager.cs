@@ -18,31 +18,31 @@ namespace DORVINIX.Tasks
             Add(new InformationGroup("Basic"));
 
             Groups["Basic"].Add("Name", task.Name);
-            Groups["Basic"]["Name"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Name"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 task.Name = (string)newValue;
             };
 
             Groups["Basic"].Add(new TaskPriorityInformationField("Basic", "Priority", task.Priority));
-            Groups["Basic"]["Priority"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Priority"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 task.Priority = (Priority)newValue;
             };
 
             Groups["Basic"].Add(new DateTimeInformationField("Basic", "Date Created", task.DateCreated));
-            Groups["Basic"]["Date Created"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Date Created"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 task.DateCreated = (DateTime)newValue;
             };
 
             Groups["Basic"].Add(new DateTimeInformationField("Basic", "End Time", task.EndTime));
-            Groups["Basic"]["End Time"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["End Time"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 task.EndTime = (DateTime)newValue;
             };
 
             Groups["Basic"].Add(new StringListInformationField("Basic", "Groups", StringList.Parse(task.GroupManager.ToString())));
-            Groups["Basic"]["Groups"].ValueChanging += delegate(object newValue, EventArgs e)
+            Groups["Basic"]["Groups"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 task.GroupManager.Clear();
                 task.GroupManager.JoinAll((StringList)newValue);
