@@ -19,9 +19,9 @@ namespace DORVINIX.Core
 
         protected ColumnManager()
         {
-            // SetColumns runs before any subclass constructor body, so it must not rely on
+            // GetColumnNames runs before any subclass constructor body, so it must not rely on
             // subclass fields.
-            fColumns = SetColumns();
+            fColumns = GetColumnNames();
 
             fVisibilityMenuStrip = new ContextMenuStrip();
             foreach (string column in fColumns)
@@ -42,7 +42,7 @@ namespace DORVINIX.Core
         /// <summary>
         /// The column names, in display order. GetItemData is asked for exactly these names.
         /// </summary>
-        protected abstract List<string> SetColumns();
+        protected abstract List<string> GetColumnNames();
 
         /// <summary>
         /// The text of the item's cell in the named column.

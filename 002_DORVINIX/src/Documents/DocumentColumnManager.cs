@@ -11,7 +11,7 @@ namespace DORVINIX.Documents
 		{
 		}
 
-		protected override List<string> SetColumns()
+		protected override List<string> GetColumnNames()
 		{
 			return new List<string>(new string[]
 				{

@@ -22,7 +22,7 @@ namespace DORVINIX.Notes
         /// Groups and Description
         /// </summary>
         /// <returns>A list of 6 strings containing column names</returns>
-        protected override List<string> SetColumns()
+        protected override List<string> GetColumnNames()
         {
             // The names here must match the case labels in GetItemData exactly, because any name
             // that does not match shows an empty cell.

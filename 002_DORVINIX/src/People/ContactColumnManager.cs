@@ -9,7 +9,7 @@ namespace DORVINIX.People
     /// </summary>
     public class ContactColumnManager : ColumnManager<Contact>
     {
-        protected override List<string> SetColumns()
+        protected override List<string> GetColumnNames()
         {
             return new List<string>(new string[]
             {"Last Name", "First Name", "Company", "Street Address", "City", "State", "Zip Code",

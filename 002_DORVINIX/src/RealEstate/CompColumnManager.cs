@@ -6,7 +6,7 @@ namespace DORVINIX.RealEstate
 {
     public class CompColumnManager : ColumnManager<Comp>
     {
-        protected override List<string> SetColumns()
+        protected override List<string> GetColumnNames()
         {
             return new List<string>(new string[]
             {"Address", "City", "State", "Zip", "Groups", "Sell Date", "Sell Price"});

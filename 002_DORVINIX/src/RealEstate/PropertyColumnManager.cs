@@ -9,7 +9,7 @@ namespace DORVINIX.RealEstate
     /// </summary>
     public class PropertyColumnManager : ColumnManager<Property>
     {
-        protected override List<string> SetColumns()
+        protected override List<string> GetColumnNames()
         {
             return new List<string>(new string[]
             {"Name", "Street Address", "City", "State", "Zip Code", "School District",

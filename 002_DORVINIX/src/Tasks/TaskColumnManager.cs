@@ -9,7 +9,7 @@ namespace DORVINIX.Tasks
     /// </summary>
     public class TaskColumnManager : ColumnManager<Task>
     {
-        protected override List<string> SetColumns()
+        protected override List<string> GetColumnNames()
         {
             return new List<string>(new string[]
             {"Name", "Priority", "Date Created", "End Time", "Groups"});
