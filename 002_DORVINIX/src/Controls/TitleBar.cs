@@ -118,7 +118,7 @@ namespace DORVINIX.Controls
             UpdateChildrenControls();
         }
 
-        private int GetHeight(Control c)
+        private int GetTop(Control c)
         {
             switch (fVerticalAlignment)
             {
@@ -144,7 +144,7 @@ namespace DORVINIX.Controls
             int pos = fXEdgeSpacing;
             foreach (Control c in fLeftAlignedControls)
             {
-                c.SetBounds(pos, this.GetHeight(c), c.Width, c.Height);
+                c.SetBounds(pos, this.GetTop(c), c.Width, c.Height);
                 pos += c.Width + fXSpacing;
             }
             // Right-aligned controls are placed from the right edge inwards, so the first one
@@ -152,7 +152,7 @@ namespace DORVINIX.Controls
             pos = this.Width - fXEdgeSpacing;
             foreach (Control c in fRightAlignedControls)
             {
-                c.SetBounds(pos - c.Width, this.GetHeight(c), c.Width, c.Height);
+                c.SetBounds(pos - c.Width, this.GetTop(c), c.Width, c.Height);
                 pos -= (c.Width + fXSpacing);
             }
             // An empty centre group gives a starting total of -fXSpacing; with no controls to
@@ -167,7 +167,7 @@ namespace DORVINIX.Controls
             pos = (this.Width - totalSpace) / 2;
             foreach (Control c in fCenterAlignedControls)
             {
-                c.SetBounds(pos, this.GetHeight(c), c.Width, c.Height);
+                c.SetBounds(pos, this.GetTop(c), c.Width, c.Height);
                 pos += c.Width + fXSpacing;
             }
         }
