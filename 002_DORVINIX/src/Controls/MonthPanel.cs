@@ -128,15 +128,15 @@ namespace DORVINIX.Controls
 		/// </summary>
 		public void PreviousMonth()
 		{
-			int nextMonth = fCurrentMonth - 1;
+			int previousMonth = fCurrentMonth - 1;
 
-			if (nextMonth < 1)
+			if (previousMonth < 1)
 			{
-				nextMonth = 12;
+				previousMonth = 12;
 				fCurrentYear--;
 			}
 
-			SetMonth(nextMonth, fCurrentYear);
+			SetMonth(previousMonth, fCurrentYear);
 		}
 
 		/// <summary>
