@@ -269,9 +269,9 @@ namespace DORVINIX.Controls.Navigation
             // This collects the distinct path of every level of every group, from root to leaf, so
             // that each group level gets exactly one node below.
             List<string> pathsFromRoots = new List<string>();
-            foreach (T lc in fItems)
+            foreach (T item in fItems)
             {
-                foreach (Group g in lc.GroupManager.Groups)
+                foreach (Group g in item.GroupManager.Groups)
                 {
                     Group currentGroup = g;
                     if (g.LeafDepth > maxGroupDepth)
@@ -326,19 +326,19 @@ namespace DORVINIX.Controls.Navigation
                     if (item.GroupManager.Groups.Count > 0)
                     {
                         // add the item to the subnodes
-                        foreach (Group lcLocation in item.GroupManager.Groups)
+                        foreach (Group itemGroup in item.GroupManager.Groups)
                         {
                             // An item's grid rows go to its leaf node on every pass at or below
                             // its depth, and the Contains check keeps each item listed only once
                             // there.
-                            if (lcLocation.LeafDepth <= currentDepth)
+                            if (itemGroup.LeafDepth <= currentDepth)
                             {
-                                if (!nodeMap[lcLocation.PathToLeaf].DataGridControl.Items.Contains(item))
-                                    nodeMap[lcLocation.PathToLeaf].DataGridControl.Items.Add(item);
+                                if (!nodeMap[itemGroup.PathToLeaf].DataGridControl.Items.Contains(item))
+                                    nodeMap[itemGroup.PathToLeaf].DataGridControl.Items.Add(item);
                                 // A tree child is added only on the pass that equals the item's
                                 // leaf depth, so each item appears once per group in the tree.
-                                if (lcLocation.LeafDepth == currentDepth)
-                                    nodeMap[lcLocation.PathToLeaf].Nodes.Add(GetItemNode(item));
+                                if (itemGroup.LeafDepth == currentDepth)
+                                    nodeMap[itemGroup.PathToLeaf].Nodes.Add(GetItemNode(item));
 
                             }
                         }
@@ -562,17 +562,17 @@ namespace DORVINIX.Controls.Navigation
 
         private List<T> FindItems(IEnumerable<T> set, SearchPredicate<T> predicate, string data)
         {
-            List<T> cities = new List<T>();
+            List<T> matches = new List<T>();
 
             // iterate through the items collecting those that satisfy the predicate
-            foreach (T currentCity in set)
+            foreach (T currentItem in set)
             {
                 // The predicate gets each item together with the group string, and it decides
                 // membership on its own.
-                if (predicate(currentCity, data))
-                    cities.Add(currentCity);
+                if (predicate(currentItem, data))
+                    matches.Add(currentItem);
             }
-            return cities;
+            return matches;
         }
 
         /// <summary>
@@ -601,11 +601,11 @@ namespace DORVINIX.Controls.Navigation
             // group that happens to have that name.
             if (group == "Unspecified")
                 return (item.GroupManager.Groups.Count == 0);
-            foreach (Group lcLocation in item.GroupManager.Groups)
+            foreach (Group itemGroup in item.GroupManager.Groups)
             {
                 // Only an exact, case-sensitive match on the full leaf path counts. An ancestor
                 // path does not match.
-                if (lcLocation.PathToLeaf.Equals(group))
+                if (itemGroup.PathToLeaf.Equals(group))
                     return true;
             }
             return false;
