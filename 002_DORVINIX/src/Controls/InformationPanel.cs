@@ -103,7 +103,7 @@ namespace DORVINIX.Controls
 			// The tag holds the group name, which dgv_CellEndEdit uses to find the group in the
 			// manager.
 			dgv.Tag = group.Name;
-			dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dataGridView1_RowPostPaint);
+			dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dgv_RowPostPaint);
 			// Mono never raises RowHeaderMouseClick (nor a cell event for a row header), so a
 			// click on a row header is found where the mouse button is released.
 			dgv.MouseUp += delegate(object sender, MouseEventArgs e)
@@ -196,7 +196,7 @@ namespace DORVINIX.Controls
 		}
 		#endregion
 		#region Row Alignment
-		private void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+		private void dgv_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 		{
 			using (SolidBrush b = new SolidBrush(((DataGridView)sender).RowHeadersDefaultCellStyle.ForeColor))
 			{

@@ -49,7 +49,7 @@ namespace DORVINIX.Controls.Data
                 ShowData();
             };
 
-            fDataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dataGridView1_RowPostPaint);
+            fDataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(fDataGridView_RowPostPaint);
             fDataGridView.Enter += delegate(object b, EventArgs c)
                 {
                     Program.UIManager.ActiveObject = this;
@@ -83,7 +83,7 @@ namespace DORVINIX.Controls.Data
         }
 
         #region "Basic Event Handling"
-        private void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void fDataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             using (SolidBrush b = new SolidBrush(fDataGridView.RowHeadersDefaultCellStyle.ForeColor))
             {
