@@ -30,13 +30,13 @@ namespace DORVINIX.Controls
 			fIsSelected = false;
 			BackgroundImageLayout = ImageLayout.Stretch;
 			MouseDown +=new MouseEventHandler(MouseClickAction);
-			SystemColorsChanged +=new EventHandler(CustomListItemControl_SystemColorsChanged);
+			SystemColorsChanged +=new EventHandler(ListItemControl_SystemColorsChanged);
 		}
 
 		/// <summary>
 		/// Reapplies the highlight so the gradient follows the new system colours.
 		/// </summary>
-		void CustomListItemControl_SystemColorsChanged(object sender, EventArgs e)
+		void ListItemControl_SystemColorsChanged(object sender, EventArgs e)
 		{
 			if (fIsSelected)
 				Highlighted = true;
@@ -138,11 +138,11 @@ namespace DORVINIX.Controls
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			int i = XOrigin;
+			int x = XOrigin;
 			foreach (Label l in fLabels)
 			{
-				l.SetBounds(i, (Height - l.Height) / 2, l.Width, l.Height);
-				i += XSpacing;
+				l.SetBounds(x, (Height - l.Height) / 2, l.Width, l.Height);
+				x += XSpacing;
 			}
 		}
 	}
