@@ -100,7 +100,7 @@ namespace DORVINIX.Finance.Controls
         private CostTreeGroupNode AddCostGroup(CostGroup g)
         {
             CostTreeGroupNode costGroupNode = new CostTreeGroupNode(this.fCostTreeView,
-                this.NodeFont, fGraphics, fIndent + 24);
+                this.NodeFont, fGraphics, fIndent + CostTreeNode.Increment);
             costGroupNode.CostGroup = g;
             bool inserted = false;
             for (int i = 0; i < Nodes.Count; i++)
