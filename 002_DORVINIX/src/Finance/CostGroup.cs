@@ -471,7 +471,7 @@ namespace DORVINIX.Finance
         /// Child groups are appended before costs, so in the XML the costs follow all of the nested
         /// groups.
         /// </summary>
-        internal void ConfigureXmlElement(XmlDocument doc, XmlElement root)
+        internal void ConfigureXmlElement(XmlDocument doc, XmlElement parentElement)
         {
             XmlElement group = doc.CreateElement("CostGroup");
 
@@ -479,7 +479,7 @@ namespace DORVINIX.Finance
             XmlUtil.AddAttribute(doc, group, "DateCreated", this.DateCreated.ToShortDateString());
             XmlUtil.AddAttribute(doc, group, "Description", this.Description);
             
-            root.AppendChild(group);
+            parentElement.AppendChild(group);
             foreach (CostGroup cg in fCostGroups)
             {
                 cg.ConfigureXmlElement(doc, group);
@@ -513,7 +513,7 @@ namespace DORVINIX.Finance
         /// </summary>
         internal void SearchFor(string search, List<object> list, bool costs, bool groups, bool searchNames, bool searchDescriptions)
         {
-            bool b = false;
+            bool nameMatched = false;
             if (groups)
             {
                 if (searchNames)
@@ -521,10 +521,10 @@ namespace DORVINIX.Finance
                     if (this.Name.ToLower().Contains(search))
                     {
                         list.Add(this);
-                        b = true;
+                        nameMatched = true;
                     }
                 }
-                if (!b)
+                if (!nameMatched)
                 {
                     if (searchDescriptions)
                     {
