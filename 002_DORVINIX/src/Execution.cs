@@ -22,7 +22,7 @@ namespace DORVINIX
             fXmlDocument.XmlResolver = null;
             fXmlDocument.Load(Program.FileManager.BasePath + "Initialization.xml");
 
-            XmlNodeReader reader = new XmlNodeReader(fXmlDocument as XmlNode);
+            XmlNodeReader reader = new XmlNodeReader(fXmlDocument);
 
             while (reader.Read())
             {

@@ -20,7 +20,7 @@ namespace DORVINIX.People
             {
                 c.Title = (ContactTitle)newValue;
             };
-            Groups["Basic"]["Title"].StringValue = ((ContactTitle)c.Title).ToString();
+            Groups["Basic"]["Title"].StringValue = c.Title.ToString();
             
             Groups["Basic"].Add("First Name", c.FirstName);
             Groups["Basic"]["First Name"].ValueChanged += delegate(object newValue, EventArgs e)
@@ -44,7 +44,7 @@ namespace DORVINIX.People
             Groups["Basic"]["Groups"].ValueChanged += delegate(object newValue, EventArgs e)
             {
                 c.GroupManager.Clear();
-                c.GroupManager.JoinAll((System.Collections.Generic.IEnumerable<string>)((Galvevex.StringList)newValue));
+                c.GroupManager.JoinAll((Galvevex.StringList)newValue);
             };
             
             Groups["Basic"].Add("Company", c.CompanyName);
@@ -124,7 +124,7 @@ namespace DORVINIX.People
             // handle Title type
             if (parent.Name == "Basic" && name == "Title")
             {
-                return new EnumInformationField(typeof(ContactTitle), parent.Name, name, (ContactTitle)Enum.Parse(typeof(ContactTitle), value));
+                return new EnumInformationField(typeof(ContactTitle), parent.Name, name, Enum.Parse(typeof(ContactTitle), value));
             }
             
             // else create a plain field
