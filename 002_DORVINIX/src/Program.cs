@@ -249,12 +249,7 @@ namespace DORVINIX
 		    profileData.InformationManager.Groups["Profile"]["LastActive"].Value = DateTime.Now;
 		    fExecution.Save(profileData);
 		    
-		    Stopwatch watch = new Stopwatch();
-		    watch.Start();
-		    
 		    UserProfile data = DORVINIX.Xml.XmlProfileLoader.LoadProfile(profileData);
-		    
-		    watch.Stop();
 		    
 		    Login(data);
 		    

@@ -80,9 +80,7 @@ namespace DORVINIX.Core
 		/// </summary>
 		public FileScriptSection GetScriptRepresentation()
 		{
-			FileScriptSection general = new FileScriptSection("General");
-
-			return general;
+			return new FileScriptSection("General");
 		}
 
 		#endregion

@@ -53,8 +53,7 @@ namespace DORVINIX.UI
             {
                 if (fIsCut)
                     Clear();
-                object returning = fData;
-                return returning;
+                return fData;
             }
             else
                 return System.Windows.Forms.Clipboard.GetData("");
