@@ -88,38 +88,38 @@ namespace DORVINIX.Core
 		public void ConfigureXmlElement(XmlDocument doc, XmlElement element)
 		{
 			/* Name */
-			XmlElement name = doc.CreateElement("Name");
+			XmlElement child = doc.CreateElement("Name");
 			// A null profile name is written as an empty text node rather than failing.
-			XmlText nameText = doc.CreateTextNode(fProfileName);
-			name.AppendChild(nameText);
-			element.AppendChild(name);
+			XmlText childText = doc.CreateTextNode(fProfileName);
+			child.AppendChild(childText);
+			element.AppendChild(child);
 
 			/* Date Open */
-			name = doc.CreateElement("OpenDate");
+			child = doc.CreateElement("OpenDate");
 			// Dates are written with the current culture's short date format, so the time of day
 			// is dropped and reading them back depends on the same culture.
-			nameText = doc.CreateTextNode(fOpenDate.ToShortDateString());
-			name.AppendChild(nameText);
-			element.AppendChild(name);
+			childText = doc.CreateTextNode(fOpenDate.ToShortDateString());
+			child.AppendChild(childText);
+			element.AppendChild(child);
 
 			/* Date Last Active */
-			name = doc.CreateElement("LastActive");
-			nameText = doc.CreateTextNode(fLastActiveDate.ToShortDateString());
-			name.AppendChild(nameText);
-			element.AppendChild(name);
+			child = doc.CreateElement("LastActive");
+			childText = doc.CreateTextNode(fLastActiveDate.ToShortDateString());
+			child.AppendChild(childText);
+			element.AppendChild(child);
 
 			/* Is Password Protected */
-			name = doc.CreateElement("IsPasswordProtected");
-			nameText = doc.CreateTextNode(fIsPasswordProtected.ToString());
-			name.AppendChild(nameText);
-			element.AppendChild(name);
+			child = doc.CreateElement("IsPasswordProtected");
+			childText = doc.CreateTextNode(fIsPasswordProtected.ToString());
+			child.AppendChild(childText);
+			element.AppendChild(child);
 
 			/* Password Hash */
-			name = doc.CreateElement("PasswordHash");
+			child = doc.CreateElement("PasswordHash");
 			// Only the hash is persisted; a zero hash is written like any other value.
-			nameText = doc.CreateTextNode(fPasswordHash.ToString());
-			name.AppendChild(nameText);
-			element.AppendChild(name);
+			childText = doc.CreateTextNode(fPasswordHash.ToString());
+			child.AppendChild(childText);
+			element.AppendChild(child);
 		}
 
 		#region IInformationObject Members
