@@ -7,10 +7,10 @@ namespace DORVINIX.Tasks
     {
         public bool SatisfiedBy(Task item)
         {
-            DateTime endOfMonth = DateTime.Today;
-            while (endOfMonth.Month == DateTime.Today.Month)
-                endOfMonth = endOfMonth.AddDays(1);
-            return item.EndTime.Date < endOfMonth.Date;
+            DateTime firstOfNextMonth = DateTime.Today;
+            while (firstOfNextMonth.Month == DateTime.Today.Month)
+                firstOfNextMonth = firstOfNextMonth.AddDays(1);
+            return item.EndTime.Date < firstOfNextMonth.Date;
         }
     }
 }
