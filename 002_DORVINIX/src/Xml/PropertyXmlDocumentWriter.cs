@@ -36,25 +36,24 @@ namespace DORVINIX.Xml
 			fRootElement.AppendChild(contacts);
 			
 			// Contacts are saved by profile index, not content, so reading needs the same profile.
-			StringList contactList = new StringList();
+			StringList contactIndexList = new StringList();
 			foreach(Contact contact in property.ContactList)
 			{
-				contactList.Add(contact.ProfileIndex.ToString());
+				contactIndexList.Add(contact.ProfileIndex.ToString());
 			}
-			contacts.AppendChild(fXmlDocument.CreateTextNode(contactList.StringRepresentation));
+			contacts.AppendChild(fXmlDocument.CreateTextNode(contactIndexList.StringRepresentation));
 			
 			XmlElement tasks = fXmlDocument.CreateElement("Tasks");
 			fRootElement.AppendChild(tasks);
 			
-			StringList taskList = new StringList();
+			StringList taskIndexList = new StringList();
 			foreach(Task task in property.TaskList)
 			{
-				taskList.Add(task.ProfileIndex.ToString());
+				taskIndexList.Add(task.ProfileIndex.ToString());
 			}
 			// Uses ToString here while contacts use StringRepresentation, so the two lists may be
 			// written differently.
-			XmlText tasksInnerText = fXmlDocument.CreateTextNode(taskList.ToString());
-			tasks.AppendChild(tasksInnerText);
+			tasks.AppendChild(fXmlDocument.CreateTextNode(taskIndexList.ToString()));
 
 			// Store Images
 			XmlElement images = fXmlDocument.CreateElement("Images");

@@ -37,8 +37,8 @@ namespace DORVINIX.Xml {
 								p.ImageList.Add(reader.GetAttribute(0));
 								break;
 							case "Contacts":
-								StringList contacts = StringList.Parse(reader.ReadElementContentAsString());
-								foreach (string index in contacts) {
+								StringList contactIndexList = StringList.Parse(reader.ReadElementContentAsString());
+								foreach (string index in contactIndexList) {
 									p.ContactList.Add(Program.ActiveUserProfile.ContactList[int.Parse(index)]);
 								}
 								break;
