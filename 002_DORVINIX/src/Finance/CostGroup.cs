@@ -406,11 +406,9 @@ namespace DORVINIX.Finance
             // item leaves the constructor's empty string.
             if (fDescription.Length > 0)
             {
-                FileScriptItem item = new FileScriptItem("Description", this.Description);
-                section.Items.Add(item);
+                section.Items.Add(new FileScriptItem("Description", this.Description));
             }
-            FileScriptItem item2 = new FileScriptItem("DateCreated", fDateCreated.ToShortDateString());
-            section.Items.Add(item2);
+            section.Items.Add(new FileScriptItem("DateCreated", fDateCreated.ToShortDateString()));
 
 
             return section;

@@ -94,8 +94,7 @@ namespace DORVINIX.Finance.Controls
 
                 if (item is ToolStripMenuItem)
                 {
-                    ToolStripMenuItem tsmi = (ToolStripMenuItem)item;
-                    tsmi.ShowShortcutKeys = true;
+                    ((ToolStripMenuItem)item).ShowShortcutKeys = true;
                 }
             }
 
